@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System;
 using System.Globalization;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using System.Media;
 
 namespace ARESII_Data_Transfer

@@ -3,6 +3,11 @@ using System;
 namespace ARESII_Data_Transfer {
     partial class Form4 {
 
+        private void InitializeComponent()
+        {
+            throw new NotImplementedException();
+        }
+
         public bool ADC_Calibration()
         {
             //ADC_Calibration

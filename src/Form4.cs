@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace ARESII_Data_Transfer
 {

@@ -1,0 +1,30 @@
+namespace ARESII_Data_Transfer.Properties
+{
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string logfile
+        {
+            get
+            {
+                return ((string)(this["logfile"]));
+            }
+            set
+            {
+                this["logfile"] = value;
+            }
+        }
+    }
+}
