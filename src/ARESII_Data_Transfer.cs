@@ -130,9 +130,10 @@ namespace ARESII_Data_Transfer
         public string satellites;
         public string horiz_dilution;
         /// <summary>
-        /// Filled in the order Easting, Northing, Zone, so the array needs at least three elements.
+        /// Filled in the order Northing, Easting, Zone (UTM.LatLon_To_UTM's order, the columns
+        /// Northing[m] and Easting[m] of the text files), so the array needs three elements.
         /// </summary>
-        public double[] utmcoordinates;  // Easting / Northing / Zone
+        public double[] utmcoordinates;  // Northing / Easting / Zone
     }
 
     /// <summary>

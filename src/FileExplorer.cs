@@ -9,9 +9,17 @@ namespace ARESII_Data_Transfer
     /// </summary>
     public class FileExplorer
     {
+        /// <summary>
+        /// The folder of a node: the root node's Tag holds the root folder, each node below it
+        /// adds its name.
+        /// </summary>
         public string GetFullPath(TreeNode node)
         {
-            throw new NotImplementedException();
+            if (node.Parent == null)
+            {
+                return (string)node.Tag;
+            }
+            return this.GetFullPath(node.Parent) + "\\" + node.Text;
         }
 
         public void CreateFileTree(ListView list, string nodeText, int imageIndex, DirectoryInfo directory, ContextMenuStrip data_menu, ContextMenuStrip ares_menu, bool ares_files)

@@ -136,7 +136,46 @@ namespace ARESII_Data_Transfer
 
         private void cntxData_convertBINFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.listViewFiles.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
+            foreach (ListViewItem item in this.listViewFiles.SelectedItems)
+            {
+                this.Convert_Bin_File(folder + "\\" + item.Text);
+            }
+        }
+
+        /// <summary>
+        /// Decodes a .bin file of the instrument and writes its text beside it; says so when the
+        /// file does not decode.
+        /// </summary>
+        private string Convert_Bin_File(string bin_path)
+        {
+            int name_start = bin_path.LastIndexOfAny(new char[] { '\\', '/' });
+            string folder = bin_path.Substring(0, Math.Max(name_start, 0));
+            string name = Path.GetFileNameWithoutExtension(bin_path.Substring(name_start + 1));
+            string saved = "";
+            DataEncoding data_file = null;
+            try
+            {
+                data_file = new DataEncoding(File.ReadAllBytes(bin_path), name);
+                saved = this.Save_ASCII_File_from_memory_bitmap(folder, data_file, data_file.corrupted, false);
+            }
+            catch (Exception)
+            {
+                saved = "";
+            }
+            if (saved == "")
+            {
+                MessageBox.Show("The file " + name + " does not decode as a file of the instrument; nothing was saved.");
+            }
+            else if (data_file.corrupted)
+            {
+                MessageBox.Show("The file " + name + " is corrupted; what could be decoded was saved to " + saved);
+            }
+            return saved;
         }
 
         private void cntxData_editToolStripMenuItem_Click(object sender, EventArgs e)
@@ -166,7 +205,14 @@ namespace ARESII_Data_Transfer
 
         private void convertBinFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "bin file|*.bin";
+            dialog.Title = "Select the .bin file to convert to ASCII";
+            dialog.InitialDirectory = this.FolderTreeView.SelectedNode != null ? this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode) : this.folderString;
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                this.Convert_Bin_File(dialog.FileName);
+            }
         }
 
         private void createNewFolderToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ARESII_Data_Transfer.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private members the way their events do.
+    /// </summary>
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethods(All).Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static void Click(Form form, string handler, string sender)
+        {
+            Call(form, handler, Get<object>(form, sender), EventArgs.Empty);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, All).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, All).SetValue(target, value);
+        }
+    }
+
+    /// <summary>
+    /// Answers the message boxes a call shows, with Answer, and keeps their texts.
+    /// </summary>
+    class Dialogs : IDisposable
+    {
+        public readonly List<string> Texts = new List<string>();
+        public DialogResult Answer = DialogResult.OK;
+        readonly Timer timer = new Timer { Interval = 50 };
+
+        public Dialogs()
+        {
+            this.timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    this.Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.DialogResult = this.Answer;
+                    f.Close();
+                }
+            };
+            this.timer.Start();
+        }
+
+        public void Dispose()
+        {
+            this.timer.Dispose();
+        }
+    }
+
+    class TempFolder : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ares_" + Guid.NewGuid().ToString("N"));
+
+        public TempFolder()
+        {
+            Directory.CreateDirectory(this.Path);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(this.Path, true);
+        }
+    }
+
+    /// <summary>
+    /// Builds the instrument's binary files with DataEncoding's own writers.
+    /// </summary>
+    static class BinaryFiles
+    {
+        public static readonly CultureInfo En = CultureInfo.CreateSpecificCulture("en-US");
+
+        public static DataEncoding NewFile(int type_code, int mode = 0, int ip_windows = 0)
+        {
+            var file = new DataEncoding(type_code, null, "TEST");
+            file.locality = "Hill";
+            file.operator_string = "Ann";
+            file.el_dist_x = 2;
+            file.el_dist_y = 2;
+            file.pulse_length = 500;
+            file.measurement_mode_index_lim3 = mode;
+            file.ip_windows_count = ip_windows;
+            for (int w = 0; w < ip_windows; w++) file.Set_IP_window_length(w, 100);
+            file.start_time = new DateTime(2026, 5, 4, 10, 20, 30);
+            file.Encode_Header();
+            return new DataEncoding(file.ToArray(), "TEST");
+        }
+
+        /// <summary>
+        /// Appends a data line of electrodes (C1, C2, P1, P2...) with the receivers' U [mV] and I [mA].
+        /// </summary>
+        public static int AddLine(DataEncoding file, string[] electrodes, float[] u, float[] i, int array = 1, int set = 0)
+        {
+            file.encoded_data.meas_set_No = set;
+            uint code = (uint)array;
+            for (int r = 0; r < u.Length; r++) code |= 16u << r;
+            file.encoded_data.array_code = code;
+            for (int k = 0; k < 13; k++)
+            {
+                file.encoded_data.x_pos[k] = k < electrodes.Length ? Methodfile.Parse_Position(electrodes[k], En) : Methodfile.POSITION_UNUSED;
+                file.encoded_data.y_pos[k] = Methodfile.POSITION_UNUSED;
+            }
+            int offset = file.length;
+            byte[] line = file.Encode_Data_Line();
+            file.AppendData(line, 0, line.Length);
+            Measure(file, offset, u, i);
+            return offset;
+        }
+
+        public static void Measure(DataEncoding file, int offset, float[] u, float[] i)
+        {
+            for (int r = 0; r < u.Length; r++)
+            {
+                file.encoded_data.u[r] = u[r];
+                file.encoded_data.i[r] = i[r];
+                file.encoded_data.r[r] = float.NaN;
+                file.encoded_data.u_out[r] = 50;
+                file.Store_MeasVal_To_DFlash_Or_Mem((uint)offset, (ushort)(16 << r), r, true, false);
+            }
+        }
+
+        public static string Save(DataEncoding file, string folder, string name = "TEST.bin")
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, file.ToArray());
+            return path;
+        }
+    }
+}
