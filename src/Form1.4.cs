@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ARESII_Data_Transfer
@@ -38,9 +39,98 @@ namespace ARESII_Data_Transfer
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            this.logFile = ARESII_Data_Transfer.Properties.Settings.Default.logfile;
-            this.folderString = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\ARESII_Data";
+            ARESII_Data_Transfer.Properties.Settings settings = ARESII_Data_Transfer.Properties.Settings.Default;
+            this.logFile = settings.logfile;
+            if (this.folderString == "")
+            {
+                this.folderString = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\ARESII_Data";
+            }
             Directory.CreateDirectory(this.folderString);
+            this.io_port = new DevicePort();
+            this.switchARESOffAfterDisconnectToolStripMenuItem.Checked = settings.switch_off_after_disconnect;
+            this.updateARESTimeWhenConnectedToolStripMenuItem.Checked = settings.update_time_when_connected;
+            this.toolStripComboBox_ellipsoid.SelectedIndex = settings.ellipsoid;
+            this.toolStripComboBox_zoneNo.SelectedIndex = settings.zone;
+
+            this.fileexplorer = new FileExplorer();
+            TreeNode root = new TreeNode(new DirectoryInfo(this.folderString).Name, FileExplorer.IMAGE_FOLDER, FileExplorer.IMAGE_FOLDER);
+            root.Tag = this.folderString;
+            this.FolderTreeView.Nodes.Add(root);
+            this.Fill_Folder_Node(root);
+            root.Expand();
+            this.FolderTreeView.SelectedNode = root;
+        }
+
+        /// <summary>
+        /// Puts the subfolders of a node's folder under it; each that has subfolders gets a
+        /// placeholder child so that it can be expanded.
+        /// </summary>
+        private void Fill_Folder_Node(TreeNode node)
+        {
+            node.Nodes.Clear();
+            foreach (DirectoryInfo folder in new DirectoryInfo(this.fileexplorer.GetFullPath(node)).GetDirectories().OrderBy(d => d.Name))
+            {
+                TreeNode child = node.Nodes.Add(folder.Name, folder.Name, FileExplorer.IMAGE_FOLDER, FileExplorer.IMAGE_FOLDER);
+                if (folder.GetDirectories().Length != 0)
+                {
+                    child.Nodes.Add("");
+                }
+            }
+        }
+
+        private void Refresh_File_List()
+        {
+            TreeNode node = this.FolderTreeView.SelectedNode;
+            this.fileexplorer.CreateFileTree(this.listViewFiles, node.Text, node.ImageIndex, new DirectoryInfo(this.fileexplorer.GetFullPath(node.Parent ?? node)),
+                this.contextMenuStripDataFile, this.contextMenuStripARESFile, false);
+        }
+
+        /// <summary>
+        /// Opens a file with its associated program, or a folder in the file manager.
+        /// </summary>
+        private void Open_In_Shell(string path)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(path.Replace('\\', Path.DirectorySeparatorChar));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Cannot open " + path + ": " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Enables the file items of the File menu and of the file context menu that apply to
+        /// the selected files and to the connection.
+        /// </summary>
+        private void Enable_File_Items()
+        {
+            int selected = this.listViewFiles.SelectedItems.Count;
+            bool all_bin = selected != 0, all_data = selected != 0;
+            bool one_method = false;
+            foreach (ListViewItem item in this.listViewFiles.SelectedItems)
+            {
+                string extension = Path.GetExtension(item.Text).TrimStart('.');
+                all_bin &= extension.ToLower() == "bin";
+                all_data &= Array.Exists(DataEncoding.Extensions, x => string.Equals(x, extension, StringComparison.OrdinalIgnoreCase));
+                one_method = selected == 1 && Array.Exists(DataEncoding.MethodExtensions, x => x != "" && string.Equals(x, extension, StringComparison.OrdinalIgnoreCase));
+            }
+            bool connected = this.io_port.connected != 0;
+            this.renameFileToolStripMenuItem.Enabled = this.cntxData_renameToolStripMenuItem.Enabled = selected == 1;
+            this.editFileToolStripMenuItem.Enabled = this.cntxData_editToolStripMenuItem.Enabled = selected == 1;
+            this.deleteThisFileToolStripMenuItem2.Enabled = this.cntxData_deleteThisFileToolStripMenuItem.Enabled = selected != 0;
+            this.uploadSETFileToolStripMenuItem.Enabled = this.cntxData_uploadToolStripMenuItem.Enabled = connected && one_method;
+            this.downloadFileToolStripMenuItem.Enabled = connected && this.listViewARES.SelectedItems.Count != 0;
+            this.downloadAllFilesToolStripMenuItem1.Enabled = this.cntxData_downloadAllFilesToolStripMenuItem3.Enabled = connected;
+            this.createNewMeasurementToolStripMenuItem.Enabled = this.cntxData_createNewMeasurementToolStripMenuItem.Enabled = one_method;
+            this.continueMeasurementToolStripMenuItem.Enabled = this.cntxData_continueMeasurementToolStripMenuItem.Enabled = selected == 1 && all_bin;
+            this.toolStripMenuExport.Enabled = this.cntxData_exportToolStripMenuItem.Enabled = all_data || (selected == 1 && all_bin);
+            this.cntxData_convertbinToASCIIToolStripMenuItem.Enabled = all_bin;
+            bool folder = this.FolderTreeView.SelectedNode != null;
+            this.createNewFolderToolStripMenuItem.Enabled = folder;
+            this.renameFolderToolStripMenuItem.Enabled = this.deleteFolderToolStripMenuItem.Enabled = folder && this.FolderTreeView.SelectedNode.Parent != null;
+            this.openFolderInToolStripMenuItem.Enabled = folder;
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
@@ -71,42 +161,72 @@ namespace ARESII_Data_Transfer
 
         private void FileToolsToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            this.Enable_File_Items();
         }
 
         private void FileTreeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.Label == null)
+            {
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(e.Node);
+            string renamed = this.fileexplorer.GetFullPath(e.Node.Parent) + "\\" + e.Label;
+            if (e.Label.Trim() == "" || e.Label.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || Directory.Exists(renamed) || File.Exists(renamed))
+            {
+                e.CancelEdit = true;
+                MessageBox.Show("The folder cannot be renamed to \"" + e.Label + "\": the name is empty, not allowed or already used.");
+                return;
+            }
+            Directory.Move(folder, renamed);
         }
 
         private void FolderTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            throw new NotImplementedException();
+            this.fileexplorer.CreateFileTree(this.listViewFiles, e.Node.Text, e.Node.ImageIndex, new DirectoryInfo(this.fileexplorer.GetFullPath(e.Node.Parent ?? e.Node)),
+                this.contextMenuStripDataFile, this.contextMenuStripARESFile, false);
         }
 
         private void FolderTreeView_KeyUp(object sender, KeyEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.KeyCode == Keys.F2)
+            {
+                this.RenameFolderToolStripMenuItem_Click(sender, e);
+            }
+            else if (e.KeyCode == Keys.Delete)
+            {
+                this.deleteFolderToolStripMenuItem_Click(sender, e);
+            }
         }
 
         private void FolderTreeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.Button == MouseButtons.Right)
+            {
+                this.FolderTreeView.SelectedNode = e.Node;
+                this.contextMenuStripFolder.Show(this.FolderTreeView, e.Location);
+            }
         }
 
         private void FoldertreeView_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            throw new NotImplementedException();
+            this.Fill_Folder_Node(e.Node);
         }
 
         private void RenameFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.listViewFiles.SelectedItems.Count == 1)
+            {
+                this.listViewFiles.SelectedItems[0].BeginEdit();
+            }
         }
 
         private void RenameFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.FolderTreeView.SelectedNode != null && this.FolderTreeView.SelectedNode.Parent != null)
+            {
+                this.FolderTreeView.SelectedNode.BeginEdit();
+            }
         }
 
         private void buttonXBee_Power_Click(object sender, EventArgs e)
@@ -175,12 +295,16 @@ namespace ARESII_Data_Transfer
             {
                 MessageBox.Show("The file " + name + " is corrupted; what could be decoded was saved to " + saved);
             }
+            if (this.FolderTreeView.SelectedNode != null)
+            {
+                this.Refresh_File_List();
+            }
             return saved;
         }
 
         private void cntxData_editToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            this.editFileToolStripMenuItem_Click(sender, e);
         }
 
         private void cntxData_uploadToolStripMenuItem_Click(object sender, EventArgs e)
@@ -195,7 +319,7 @@ namespace ARESII_Data_Transfer
 
         private void contextMenuStripDataFile_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            throw new NotImplementedException();
+            this.Enable_File_Items();
         }
 
         private void continueMeasurementToolStripMenuItem_Click(object sender, EventArgs e)
@@ -217,7 +341,19 @@ namespace ARESII_Data_Transfer
 
         private void createNewFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            TreeNode parent = this.FolderTreeView.SelectedNode ?? this.FolderTreeView.Nodes[0];
+            string parent_folder = this.fileexplorer.GetFullPath(parent);
+            string name = "New folder";
+            for (int i = 2; Directory.Exists(parent_folder + "\\" + name) || File.Exists(parent_folder + "\\" + name); i++)
+            {
+                name = "New folder " + i;
+            }
+            Directory.CreateDirectory(parent_folder + "\\" + name);
+            parent.Expand();
+            this.Fill_Folder_Node(parent);
+            TreeNode node = parent.Nodes[name];
+            this.FolderTreeView.SelectedNode = node;
+            node.BeginEdit();
         }
 
         private void createNewMeasurementToolStripMenuItem_Click(object sender, EventArgs e)
@@ -227,22 +363,50 @@ namespace ARESII_Data_Transfer
 
         private void deleteFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            TreeNode node = this.FolderTreeView.SelectedNode;
+            if (node == null || node.Parent == null)
+            {
+                return;
+            }
+            if (MessageBox.Show("Delete the folder " + node.Text + " with all its files?", "Delete folder", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                Directory.Delete(this.fileexplorer.GetFullPath(node), true);
+                this.FolderTreeView.SelectedNode = node.Parent;
+                node.Remove();
+            }
         }
 
         private void deleteThisFileToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            this.deleteThisFileToolStripMenuItem_Click(sender, e);
         }
 
         private void deleteThisFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            int count = this.listViewFiles.SelectedItems.Count;
+            if (count == 0)
+            {
+                return;
+            }
+            string question = count == 1 ? "Delete the file " + this.listViewFiles.SelectedItems[0].Text + "?" : "Delete the " + count + " selected files?";
+            if (MessageBox.Show(question, "Delete file", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
+            foreach (ListViewItem item in this.listViewFiles.SelectedItems)
+            {
+                File.Delete(folder + "\\" + item.Text);
+            }
+            this.Refresh_File_List();
         }
 
         private void editFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.listViewFiles.SelectedItems.Count == 1)
+            {
+                this.Open_In_Shell(this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode) + "\\" + this.listViewFiles.SelectedItems[0].Text);
+            }
         }
 
         private void firmware_btn_Click(object sender, EventArgs e)
@@ -272,7 +436,19 @@ namespace ARESII_Data_Transfer
 
         private void listViewFiles_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.Label == null)
+            {
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
+            string renamed = folder + "\\" + e.Label;
+            if (e.Label.Trim() == "" || e.Label.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || File.Exists(renamed) || Directory.Exists(renamed))
+            {
+                e.CancelEdit = true;
+                MessageBox.Show("The file cannot be renamed to \"" + e.Label + "\": the name is empty, not allowed or already used.");
+                return;
+            }
+            File.Move(folder + "\\" + this.listViewFiles.Items[e.Item].Text, renamed);
         }
 
         private void listViewFiles_DragDrop(object sender, DragEventArgs e)
@@ -292,22 +468,35 @@ namespace ARESII_Data_Transfer
 
         private void listViewFiles_KeyPress(object sender, KeyPressEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                this.editFileToolStripMenuItem_Click(sender, e);
+            }
         }
 
         private void listViewFiles_KeyUp(object sender, KeyEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.KeyCode == Keys.F2)
+            {
+                this.RenameFileToolStripMenuItem_Click(sender, e);
+            }
+            else if (e.KeyCode == Keys.Delete)
+            {
+                this.deleteThisFileToolStripMenuItem_Click(sender, e);
+            }
         }
 
         private void listViewFiles_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException();
+            this.editFileToolStripMenuItem_Click(sender, e);
         }
 
         private void openFolderInToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.FolderTreeView.SelectedNode != null)
+            {
+                this.Open_In_Shell(this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode));
+            }
         }
 
         private void radioCommunicationTestToolStripMenuItem_Click(object sender, EventArgs e)
@@ -327,32 +516,38 @@ namespace ARESII_Data_Transfer
 
         private void switchARESOffAfterDisconnectToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ARESII_Data_Transfer.Properties.Settings.Default.switch_off_after_disconnect = this.switchARESOffAfterDisconnectToolStripMenuItem.Checked;
         }
 
         private void toolStripComboBox_ellipsoid_KeyPress_1(object sender, KeyPressEventArgs e)
         {
-            throw new NotImplementedException();
+            e.Handled = true;
         }
 
         private void toolStripComboBox_ellipsoid_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            DataEncoding.utm.Ellipsoid_Name_index = this.toolStripComboBox_ellipsoid.SelectedIndex;
+            ARESII_Data_Transfer.Properties.Settings.Default.ellipsoid = this.toolStripComboBox_ellipsoid.SelectedIndex;
         }
 
         private void toolStripComboBox_ellipsoid_TextUpdate_1(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            // only the listed choices count: typed text goes back to the chosen item
+            ToolStripComboBox combo = (ToolStripComboBox)sender;
+            combo.Text = combo.SelectedItem == null ? "" : combo.SelectedItem.ToString();
         }
 
         private void toolStripComboBox_zoneNo_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            int index = this.toolStripComboBox_zoneNo.SelectedIndex;
+            // "zone auto" takes each position's zone, "UPS" the polar projection
+            DataEncoding.utm.UTM_zone_No = index == 0 ? 0x7fffffff : (index == this.toolStripComboBox_zoneNo.Items.Count - 1 ? -1 : index);
+            ARESII_Data_Transfer.Properties.Settings.Default.zone = index;
         }
 
         private void updateARESTimeWhenConnectedToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ARESII_Data_Transfer.Properties.Settings.Default.update_time_when_connected = this.updateARESTimeWhenConnectedToolStripMenuItem.Checked;
         }
     }
 }

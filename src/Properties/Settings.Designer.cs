@@ -26,5 +26,61 @@ namespace ARESII_Data_Transfer.Properties
                 this["logfile"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool switch_off_after_disconnect
+        {
+            get
+            {
+                return ((bool)(this["switch_off_after_disconnect"]));
+            }
+            set
+            {
+                this["switch_off_after_disconnect"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool update_time_when_connected
+        {
+            get
+            {
+                return ((bool)(this["update_time_when_connected"]));
+            }
+            set
+            {
+                this["update_time_when_connected"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("52")]
+        public int ellipsoid
+        {
+            get
+            {
+                return ((int)(this["ellipsoid"]));
+            }
+            set
+            {
+                this["ellipsoid"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int zone
+        {
+            get
+            {
+                return ((int)(this["zone"]));
+            }
+            set
+            {
+                this["zone"] = value;
+            }
+        }
     }
 }

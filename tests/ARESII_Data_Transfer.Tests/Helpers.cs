@@ -75,6 +75,40 @@ namespace ARESII_Data_Transfer.Tests
         }
     }
 
+    static class MainWindow
+    {
+        /// <summary>
+        /// The main window shown on folder as its measurement folders' root.
+        /// </summary>
+        public static Form1 Open(string folder)
+        {
+            var form = new Form1();
+            Ui.Set(form, "folderString", folder);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static TreeNode Node(Form1 form, params string[] path)
+        {
+            TreeNode node = Ui.Get<TreeView>(form, "FolderTreeView").Nodes[0];
+            node.Expand();
+            foreach (string name in path)
+            {
+                node = node.Nodes[name];
+                node.Expand();
+            }
+            return node;
+        }
+
+        public static ListView Files(Form1 form, params string[] names)
+        {
+            var list = Ui.Get<ListView>(form, "listViewFiles");
+            foreach (ListViewItem item in list.Items) item.Selected = names.Contains(item.Text);
+            return list;
+        }
+    }
+
     class TempFolder : IDisposable
     {
         public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ares_" + Guid.NewGuid().ToString("N"));
