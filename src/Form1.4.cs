@@ -135,6 +135,7 @@ namespace ARESII_Data_Transfer
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            this.io_port.Close();
             ARESII_Data_Transfer.Properties.Settings.Default.Save();
         }
 
@@ -147,11 +148,6 @@ namespace ARESII_Data_Transfer
             this.panel1.Enabled = enable;
             this.panel2.Enabled = enable;
             this.splitContainer2.Enabled = enable;
-        }
-
-        private void Open_port_for_communication(bool data_memory, string port_name)
-        {
-            throw new NotImplementedException();
         }
 
         private void Data_Export_Item_Click(object sender, EventArgs e)
@@ -234,26 +230,6 @@ namespace ARESII_Data_Transfer
             throw new NotImplementedException();
         }
 
-        private void button_Disconnect_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void button_connect_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void cntxAres_deleteFilesToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void cntxAres_downloadThisFileToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
         private void cntxData_convertBINFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (this.listViewFiles.SelectedItems.Count == 0)
@@ -305,16 +281,6 @@ namespace ARESII_Data_Transfer
         private void cntxData_editToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.editFileToolStripMenuItem_Click(sender, e);
-        }
-
-        private void cntxData_uploadToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void contextMenuStripARESFile_Opening(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            throw new NotImplementedException();
         }
 
         private void contextMenuStripDataFile_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -409,31 +375,6 @@ namespace ARESII_Data_Transfer
             }
         }
 
-        private void firmware_btn_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewARES_ColumnClick(object sender, ColumnClickEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewARES_DragDrop(object sender, DragEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewARES_DragEnter(object sender, DragEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewARES_KeyUp(object sender, KeyEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
         private void listViewFiles_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
             if (e.Label == null)
@@ -449,21 +390,6 @@ namespace ARESII_Data_Transfer
                 return;
             }
             File.Move(folder + "\\" + this.listViewFiles.Items[e.Item].Text, renamed);
-        }
-
-        private void listViewFiles_DragDrop(object sender, DragEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewFiles_DragEnter(object sender, DragEventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void listViewFiles_ItemDrag(object sender, ItemDragEventArgs e)
-        {
-            throw new NotImplementedException();
         }
 
         private void listViewFiles_KeyPress(object sender, KeyPressEventArgs e)
@@ -505,11 +431,6 @@ namespace ARESII_Data_Transfer
         }
 
         private void radioControlToolStripMenuItem_DropDownOpened(object sender, EventArgs e)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void settingsToolStripMenuItem_DropDownOpened(object sender, EventArgs e)
         {
             throw new NotImplementedException();
         }

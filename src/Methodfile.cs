@@ -189,6 +189,7 @@ namespace ARESII_Data_Transfer
             encoding.fileType_Code = set_code;
             encoding.fileType_Code_limited = 70 + type;
             encoding.measurements_count = 1;
+            encoding.start_time = File.GetLastWriteTime(path);
             encoding.note = Value_Of(text[0]);
             encoding.method_inf_electrodes = Value_Of(text[1]) == "0" ? "" : Value_Of(text[1]);
             encoding.method_geom_limit = Value_Of(text[2]);

@@ -82,5 +82,19 @@ namespace ARESII_Data_Transfer.Properties
                 this["zone"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string connection_port
+        {
+            get
+            {
+                return ((string)(this["connection_port"]));
+            }
+            set
+            {
+                this["connection_port"] = value;
+            }
+        }
     }
 }

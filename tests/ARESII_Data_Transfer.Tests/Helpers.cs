@@ -183,8 +183,38 @@ namespace ARESII_Data_Transfer.Tests
         public static string Save(DataEncoding file, string folder, string name = "TEST.bin")
         {
             string path = Path.Combine(folder, name);
+            file.fileName = Path.GetFileNameWithoutExtension(name);
             File.WriteAllBytes(path, file.ToArray());
             return path;
+        }
+    }
+}
+
+namespace ARESII_Data_Transfer.Tests
+{
+    /// <summary>
+    /// The instrument stand-in on 127.0.0.1 with its two memories in temporary folders, the
+    /// FTDI replacement pointed at it and chosen as the connection port.
+    /// </summary>
+    class Instrument : IDisposable
+    {
+        public readonly TempFolder Data = new TempFolder(), Methods = new TempFolder();
+        public readonly InstrumentStandIn.StandIn StandIn;
+
+        public Instrument()
+        {
+            this.StandIn = new InstrumentStandIn.StandIn(this.Data.Path, this.Methods.Path);
+            int port = this.StandIn.Start(0);
+            Environment.SetEnvironmentVariable("FTD2XX_STANDIN", "127.0.0.1:" + port);
+            ARESII_Data_Transfer.Properties.Settings.Default.connection_port = "usb";
+        }
+
+        public void Dispose()
+        {
+            this.StandIn.Stop();
+            Environment.SetEnvironmentVariable("FTD2XX_STANDIN", null);
+            this.Data.Dispose();
+            this.Methods.Dispose();
         }
     }
 }
