@@ -93,7 +93,7 @@ namespace ARESII_Data_Transfer
 
         // fileType_Code (Form4.File_Type) -> fileType_Code_limited (Form1.File_Type) and extension;
         // method files: fileType_Code_limited is 70 + Methodfile.File_Type.
-        private static readonly int[] LimitedCodes = { 0, 1, 4, 3, 2, 5, 6, 7, 8, 8, 2 };
+        private static readonly int[] LimitedCodes = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 8, 2 };
         public static readonly string[] Extensions = { "2D", "3D", "VES", "RP", "SP", "BB", "BS", "UD", "GPS", "GMC", "U3D" };
         public static readonly string[] MethodExtensions = { "S2D", "S3D", "SU3", "SRP", "SVE", "SBB", "SBS", "SUD", "SGP", "", "SGS" };
 

@@ -183,8 +183,8 @@ namespace ARESII_Data_Transfer.Tests
             {
                 var headers = new[]
                 {
-                    Tuple.Create(0, "C1[el]\tC2[el]"), Tuple.Create(1, "C1x[el]"), Tuple.Create(2, "P[m]\tS[m]\tU[mV]"), Tuple.Create(3, "P[m]\tS[m]\tPn"),
-                    Tuple.Create(4, "P[m]\tS[m]\tC1[m]"), Tuple.Create(5, "C1[el]"), Tuple.Create(6, "C1[el]"), Tuple.Create(7, "C1[el]"),
+                    Tuple.Create(0, "C1[el]\tC2[el]"), Tuple.Create(1, "C1x[el]"), Tuple.Create(2, "P[m]\tS[m]\tC1[m]"), Tuple.Create(3, "P[m]\tS[m]\tPn"),
+                    Tuple.Create(4, "P[m]\tS[m]\tU[mV]"), Tuple.Create(5, "C1[el]"), Tuple.Create(6, "C1[el]"), Tuple.Create(7, "C1[el]"),
                     Tuple.Create(8, "Northing[m]"), Tuple.Create(10, "C1[el]")
                 };
                 foreach (var type in headers)

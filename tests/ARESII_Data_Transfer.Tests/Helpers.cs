@@ -150,7 +150,7 @@ namespace ARESII_Data_Transfer.Tests
         /// <summary>
         /// Appends a data line of electrodes (C1, C2, P1, P2...) with the receivers' U [mV] and I [mA].
         /// </summary>
-        public static int AddLine(DataEncoding file, string[] electrodes, float[] u, float[] i, int array = 1, int set = 0)
+        public static int AddLine(DataEncoding file, string[] electrodes, float[] u, float[] i, int array = 1, int set = 0, string[] y = null)
         {
             file.encoded_data.meas_set_No = set;
             uint code = (uint)array;
@@ -159,7 +159,7 @@ namespace ARESII_Data_Transfer.Tests
             for (int k = 0; k < 13; k++)
             {
                 file.encoded_data.x_pos[k] = k < electrodes.Length ? Methodfile.Parse_Position(electrodes[k], En) : Methodfile.POSITION_UNUSED;
-                file.encoded_data.y_pos[k] = Methodfile.POSITION_UNUSED;
+                file.encoded_data.y_pos[k] = y != null && k < y.Length ? Methodfile.Parse_Position(y[k], En) : Methodfile.POSITION_UNUSED;
             }
             int offset = file.length;
             byte[] line = file.Encode_Data_Line();

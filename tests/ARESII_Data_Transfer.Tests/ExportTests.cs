@@ -1,0 +1,162 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ARESII_Data_Transfer.Tests
+{
+    public class ExportTests
+    {
+        /// <summary>
+        /// Writes the binary file's text into the folder, selects it and runs the export item; the
+        /// filter dialog is returned open.
+        /// </summary>
+        static Form2 Export(Form1 form, string folder, DataEncoding file, string name, string item, params string[] more)
+        {
+            string saved = form.Save_ASCII_File_from_memory_bitmap(folder, new DataEncoding(file.ToArray(), name), false, true);
+            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
+            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
+            MainWindow.Files(form, new[] { Path.GetFileName(saved.Replace('\\', '/')) }.Concat(more).ToArray());
+            Ui.Click(form, "Data_Export_Item_Click", item);
+            return Application.OpenForms.OfType<Form2>().Last();
+        }
+
+        static string[] Output(string path)
+        {
+            return File.ReadAllLines(path);
+        }
+
+        [Fact]
+        public void Res2DInvGetsTheWennerLinesThatPassTheFilters()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(0);
+                BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f }, new[] { 50f });
+                int again = BinaryFiles.AddLine(file, new[] { "2", "5", "3", "4" }, new[] { 10f }, new[] { 50f });
+                BinaryFiles.AddLine(file, new[] { "3", "6", "4", "5" }, new[] { 100f }, new[] { 0.05f });
+                // the second line measured again: the newer version replaces it
+                file.ReadDataLine(again, BinaryFiles.En, false, false);
+                int copy = file.length;
+                file.AppendData(file.datafile, again, file.encoded_data.packet_size);
+                BinaryFiles.Measure(file, copy, new[] { 80f }, new[] { 50f });
+                BitConverter.GetBytes(copy).CopyTo(file.datafile, again + 4);
+                file.datafile[copy + 1] = (byte)((file.datafile[copy + 1] & 0x0F) | 0x20);
+
+                Form2 export = Export(form, folder.Path, file, "LINE", "toolStripMenuExportRes2D");
+                Assert.Equal(new[] { "WA (wenner-alpha)" }, Ui.Get<ComboBox>(export, "comboBox_Method").Items.Cast<string>());
+                export.Export(true);
+
+                string[] lines = Output(Path.Combine(folder.Path, "LINE.dat"));
+                Assert.Equal("LINE / Hill, 04.05.2026 10:20:30", lines[0]);
+                Assert.Equal(new[] { "2", "1", "2" }, lines.Skip(1).Take(3));
+                // x, a, apparent resistivity (2 pi a U / I, a = 2 m)
+                Assert.Equal(new[] { "0", "0", "2\t2\t25.133", "4\t2\t20.106", "0", "0", "0", "0" }, lines.Skip(4));
+                Assert.Contains("2 points exported", dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void Res3DInvGetsTheGridPositions()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(1);
+                BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f }, new[] { 50f }, y: new[] { "0", "3", "0", "0" });
+
+                Form2 export = Export(form, folder.Path, file, "GRID", "toolStripMenuExportRes3D");
+                export.Export(true);
+
+                string[] lines = Output(Path.Combine(folder.Path, "GRID.dat"));
+                // C1 (2, 0), C2 (8, 6), P1 (4, 0), P2 (6, 0): metres from electrode numbers times 2 m; the
+                // resistivity from the distances in the plane
+                Assert.Contains("2\t0\t8\t6\t4\t0\t6\t0\t46.639", lines);
+            }
+        }
+
+        [Fact]
+        public void IPI2WinGetsOneSoundingPerStation()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(2);
+                foreach (var ab in new[] { 3f, 6f })
+                {
+                    file.encoded_data.dy = 1;
+                    file.encoded_data.dx = 20;
+                    BinaryFiles.AddLine(file, new[] { (-ab).ToString(), ab.ToString(), "-1", "1" }, new[] { 100f }, new[] { 50f }, array: 4);
+                }
+                file.encoded_data.dx = 40;
+                BinaryFiles.AddLine(file, new[] { "-3", "3", "-1", "1" }, new[] { 50f }, new[] { 50f }, array: 4);
+
+                Form2 export = Export(form, folder.Path, file, "VES", "cntxData_iPI2WinToolStripMenuItem");
+                export.Export(true);
+
+                string[] first = Output(Path.Combine(folder.Path, "VES_00.sdg"));
+                Assert.Equal(new[] { "1\t20", "2", "3\t25.133", "6\t109.956", "0.0\t0.0" }, first.Skip(1));
+                Assert.Equal("1\t40", Output(Path.Combine(folder.Path, "VES_01.sdg"))[1]);
+                Assert.Contains("3 points / 2 VES exported", dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void SurferGetsThePotentialsOfAnSPFile()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(4);
+                file.encoded_data.dy = 2;
+                file.encoded_data.dx = 15;
+                file.encoded_data.lat = "48.15";
+                file.encoded_data.lon = "17.1";
+                BinaryFiles.AddLine(file, new[] { "-", "-", "0", "1" }, new[] { -12.5f }, new[] { 0f });
+
+                Form2 export = Export(form, folder.Path, file, "SELF", "toolStripMenuExportSurfer");
+                export.Export(true);
+
+                Assert.Equal(new[] { "Profile\tStation\tPotential\tSt.Dev\tLat\tLon\tAlt\tTime\tSatellites\tDillution", "2\t15\t-12.5\t0\t48.15\t17.1\t\t\t\t" },
+                    Output(Path.Combine(folder.Path, "SELF.txt")));
+            }
+        }
+
+        [Fact]
+        public void SeveralFilesGiveTimeSectionsFromTheirDates()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                for (int hour = 0; hour < 2; hour++)
+                {
+                    var file = BinaryFiles.NewFile(0);
+                    file.start_time = file.start_time.AddMinutes(90 * hour);
+                    file.Encode_Header();
+                    file = new DataEncoding(file.ToArray(), "T" + hour);
+                    BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f + hour }, new[] { 50f });
+                    form.Save_ASCII_File_from_memory_bitmap(folder.Path, file, false, true);
+                }
+                Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
+                Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
+                MainWindow.Files(form, "T0.2D", "T1.2D");
+                Ui.Click(form, "Data_Export_Item_Click", "toolStripMenuExportRes2D");
+                Form2 export = Application.OpenForms.OfType<Form2>().Last();
+                Ui.Get<CheckBox>(export, "checkBox_Time_Monitoring").Checked = true;
+                export.Export(true);
+
+                string[] lines = Output(Path.Combine(folder.Path, "T0.dat"));
+                int sections = Array.IndexOf(lines, "Time sequence data");
+                Assert.Equal(new[] { "Number of time sections", "2", "Time unit", "Hours", "1 time section interval", "1.5" }, lines.Skip(sections + 1).Take(6));
+                Assert.Contains("2\t2\t25.133\t25.384", lines);
+            }
+        }
+    }
+}
