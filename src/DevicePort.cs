@@ -18,6 +18,7 @@ namespace ARESII_Data_Transfer
         public const string PORT_USB = "usb", PORT_RADIO = "radio";
         private const string DESCRIPTION_INSTRUMENT = "Instrument", DESCRIPTION_RADIO = "Radio modem";
         private const byte FRAME_START = 0xAA;
+        private const int XBEE_PACKETS_BEFORE_RESET = 20000;
 
         public bool StandAloneTestVersion = false;
         public int connected;
@@ -287,6 +288,10 @@ namespace ARESII_Data_Transfer
                 {
                     return false;
                 }
+                if (this.opened_port_name == PORT_RADIO)
+                {
+                    this.xbee_tr_packets_from_reset++;
+                }
                 byte[] reply = this.Receive_Frame(timeout_ms);
                 if (reply != null && reply.Length >= 2)
                 {
@@ -310,9 +315,28 @@ namespace ARESII_Data_Transfer
             return this.Send_Frame(tx_buffer, tx_length);
         }
 
-        public void XBee_Reset_Duty_Cycle()
+        /// <summary>
+        /// Resets the radio modem's statistics (its duty cycle count) once
+        /// xbee_tr_packets_from_reset packets went out since the last reset: command mode, ATWR,
+        /// ATCN. True when done or not due.
+        /// </summary>
+        public bool XBee_Reset_Duty_Cycle()
         {
-            throw new NotImplementedException();
+            if (this.xbee_tr_packets_from_reset < XBEE_PACKETS_BEFORE_RESET)
+            {
+                return true;
+            }
+            byte[] reply = new byte[64];
+            System.Threading.Thread.Sleep(1100); // silence before "+++", from the modem's specification
+            foreach (string command in new[] { "+++", "ATWR\r", "ATCN\r" })
+            {
+                if (!this.TransmitString(command, command.Length) || this.ReceiveString(reply, 2000) != 3 || reply[0] != 'O' || reply[1] != 'K')
+                {
+                    return false;
+                }
+            }
+            this.xbee_tr_packets_from_reset = 0;
+            return true;
         }
     }
 }

@@ -286,7 +286,7 @@ namespace ARESII_Data_Transfer
                         this.Change_Button_Enable(true);
                         return;
                     }
-                    if (io_port.TransmitString("ATDH " + msbs + "\r", 5) != true)
+                    if (io_port.TransmitString("ATDH " + msbs + "\r", 14) != true)
                     {
                         System.Windows.Forms.MessageBox.Show("Communication failed [dest11]");
                         io_port.TransmitString("ATCN\r", 5);  //try with both
@@ -302,7 +302,7 @@ namespace ARESII_Data_Transfer
                         this.Change_Button_Enable(true);
                         return;
                     }
-                    if (io_port.TransmitString("ATDL " + lsbs + "\r", 5) != true)
+                    if (io_port.TransmitString("ATDL " + lsbs + "\r", 14) != true)
                     {
                         System.Windows.Forms.MessageBox.Show("Communication failed [dest13]");
                         io_port.TransmitString("ATCN\r", 5);  //try with both

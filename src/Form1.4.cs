@@ -250,7 +250,39 @@ namespace ARESII_Data_Transfer
 
         private void buttonXBee_Power_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ToolStripMenuItem[] my_levels = { this.mWToolStripMenuItem_My1, this.mWToolStripMenuItem_My2, this.mWToolStripMenuItem_My3, this.mWToolStripMenuItem_My4, this.mWToolStripMenuItem_My5 };
+            ToolStripMenuItem[] ares_levels = { this.mWToolStripMenuItem_ARES1, this.mWToolStripMenuItem_ARES2, this.mWToolStripMenuItem_ARES3, this.mWToolStripMenuItem_ARES4, this.mWToolStripMenuItem_ARES5 };
+            int level = Array.IndexOf(my_levels, sender);
+            if (level >= 0)
+            {
+                // the level of this PC's modem is sent as ATPL by Program XBee
+                for (int i = 0; i < my_levels.Length; i++)
+                {
+                    my_levels[i].Checked = i == level;
+                }
+                return;
+            }
+            level = Array.IndexOf(ares_levels, sender);
+            bool open_here = this.io_port.connected == 0;
+            if (open_here)
+            {
+                this.Open_port_for_communication(false, "");
+            }
+            if (this.io_port.connected != 0 && this.Instrument_Command(new byte[] { CMD_SET_RADIO_POWER, (byte)level }) != null)
+            {
+                for (int i = 0; i < ares_levels.Length; i++)
+                {
+                    ares_levels[i].Checked = i == level;
+                }
+            }
+            else if (this.io_port.connected == 0)
+            {
+                MessageBox.Show("No connection to the instrument: check the connection port in Options.");
+            }
+            if (open_here)
+            {
+                this.io_port.Close();
+            }
         }
 
         private void cntxData_convertBINFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -450,12 +482,45 @@ namespace ARESII_Data_Transfer
 
         private void radioCommunicationTestToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            // identify requests to the instrument over the radio; the answers are counted
+            const int packets = 10;
+            bool open_here = this.io_port.connected == 0;
+            if (open_here)
+            {
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
+            }
+            if (this.io_port.connected == 0 || this.io_port.opened_port_name != DevicePort.PORT_RADIO)
+            {
+                MessageBox.Show(this.io_port.connected == 0 ? "Radio modem opening failed." : "Disconnect ARES and set proper connection port!");
+                return;
+            }
+            this.Change_Button_Enable(false);
+            int answered = 0;
+            for (int i = 0; i < packets; i++)
+            {
+                byte[] buffer = new byte[64];
+                buffer[0] = CMD_IDENTIFY;
+                int size = 1;
+                if (this.io_port.Transmit_Receive_repeated(ref buffer, ref size, buffer, 1, 1, 1000) && buffer[0] == CMD_IDENTIFY)
+                {
+                    answered++;
+                }
+            }
+            if (open_here)
+            {
+                this.io_port.Close();
+            }
+            this.Change_Button_Enable(true);
+            MessageBox.Show("Radio communication test: " + answered + " of " + packets + " packets came back.");
         }
 
         private void radioControlToolStripMenuItem_DropDownOpened(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            bool radio = ARESII_Data_Transfer.Properties.Settings.Default.connection_port == DevicePort.PORT_RADIO;
+            foreach (ToolStripItem item in this.radioControlToolStripMenuItem.DropDownItems)
+            {
+                item.Enabled = radio;
+            }
         }
 
         private void switchARESOffAfterDisconnectToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)

@@ -14,7 +14,7 @@ namespace ARESII_Data_Transfer
         // instrument commands: a command byte and its arguments; the reply echoes the command
         // byte at [0] and an Error_Code at [1], then its data
         private const byte CMD_IDENTIFY = 0x01, CMD_LIST_FILES = 0x02, CMD_READ_FILE = 0x03, CMD_DELETE_FILE = 0x04,
-            CMD_WRITE_METHOD = 0x05, CMD_SET_CLOCK = 0x06, CMD_SWITCH_OFF = 0x07, CMD_FIRMWARE = 0x08;
+            CMD_WRITE_METHOD = 0x05, CMD_SET_CLOCK = 0x06, CMD_SWITCH_OFF = 0x07, CMD_FIRMWARE = 0x08, CMD_SET_RADIO_POWER = 0x09;
         private const int MEMORY_DATA = 0, MEMORY_METHODS = 1;
         private const int FILE_LIST_ITEM_LENGTH = 60, TRANSFER_CHUNK = 4096;
 
@@ -81,7 +81,23 @@ namespace ARESII_Data_Transfer
         {
             if (sender == this.connectToolStripMenuItem)
             {
-                throw new NotImplementedException();
+                // the radio console: timer1 shows what comes over the radio link
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
+                if (this.io_port.connected == 0)
+                {
+                    MessageBox.Show("Radio modem opening failed.");
+                    return;
+                }
+                this.button_connect_data.Visible = false;
+                this.button_connect_methods.Visible = false;
+                this.listViewARES.Items.Clear();
+                this.listViewARES.View = View.List;
+                this.listViewARES.Visible = true;
+                this.listViewARES.Items.Add(DateTime.Now.ToShortTimeString() + " received: ");
+                this.button_Disconnect.Visible = true;
+                this.label_SN.Text = "Radio console";
+                this.timer1.Start();
+                return;
             }
             this.Change_Button_Enable(false);
             this.Open_port_for_communication(true, "");
@@ -112,6 +128,7 @@ namespace ARESII_Data_Transfer
             {
                 this.Instrument_Command(new byte[] { CMD_SWITCH_OFF });
             }
+            this.timer1.Stop();
             this.io_port.Close();
             this.connected_memory = -1;
             this.ares_files.Clear();

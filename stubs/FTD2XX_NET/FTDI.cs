@@ -144,7 +144,7 @@ namespace FTD2XX_NET
                 while (read < count)
                 {
                     int wait = (int)(end - DateTime.Now).TotalMilliseconds;
-                    if (wait <= 0 || !this.client.Client.Poll(wait * 1000, SelectMode.SelectRead))
+                    if (this.client.Available == 0 && (wait <= 0 || !this.client.Client.Poll(wait * 1000, SelectMode.SelectRead)))
                     {
                         break;
                     }

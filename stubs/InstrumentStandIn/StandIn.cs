@@ -22,7 +22,14 @@
 //   0x06 set the clock: hours, minutes, seconds, day, month, year - 2000
 //   0x07 switch off (the connection closes)
 //   0x08 firmware: offset int, total int, bytes    -> at the end the sum of all bytes, uint
+//   0x09 set the power level of the instrument's radio modem: level (0-4)
 //   0x12 accessories off, 0x14 ADC calibration
+//
+// The radio modem (PORT+1) passes frames to the instrument as above. "+++" puts it into command
+// mode ("OK\r"); there "ATxx\r" answers the value of xx and "\r", "ATxx value\r" sets it and
+// answers "OK\r", ATWR stores, ATCN answers "OK\r" and goes back to passing frames. It knows SH,
+// SL, DH, DL, BD, RO, D6, D7, D8, PR, SM, RR and PL. The instrument's console lines go out over the
+// radio link: every N seconds with --console N on the command line, and on Console_Line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,6 +47,21 @@ namespace InstrumentStandIn
         private const int HEADER_LENGTH = 724;
 
         public string SerialNumber = "AII-0042";
+        public int AresRadioPower = -1;
+        /// <summary>
+        /// The radio modem's settings (hex text); ATWR stores them, counted in Writes.
+        /// </summary>
+        public Dictionary<string, string> Modem = new Dictionary<string, string>
+        {
+            { "SH", "13A200" }, { "SL", "40A1B2C3" }, { "DH", "0" }, { "DL", "FFFF" }, { "BD", "3" }, { "RO", "3" }, { "D6", "0" },
+            { "D7", "1" }, { "D8", "0" }, { "PR", "1FFF" }, { "SM", "0" }, { "RR", "0" }, { "PL", "4" }
+        };
+        public int Writes;
+        /// <summary>
+        /// While set, the radio modem answers nothing in command mode.
+        /// </summary>
+        public bool RadioMute;
+        private readonly List<Stream> radio_sessions = new List<Stream>();
         public DateTime? Clock;
         public bool SwitchedOff;
         public int FirmwareLength;
@@ -49,7 +71,7 @@ namespace InstrumentStandIn
         public bool Silent;
 
         private readonly string[] memories;
-        private TcpListener instrument;
+        private TcpListener instrument, radio;
         private byte[] upload = new byte[0];
 
         public StandIn(string data_folder, string method_folder)
@@ -61,12 +83,17 @@ namespace InstrumentStandIn
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: InstrumentStandIn.exe PORT DATA_FOLDER METHOD_FOLDER");
+                Console.Error.WriteLine("usage: InstrumentStandIn.exe PORT DATA_FOLDER METHOD_FOLDER [--console SECONDS]");
                 Environment.Exit(2);
             }
             var stand_in = new StandIn(args[1], args[2]);
             Console.WriteLine("instrument stand-in on 127.0.0.1:" + stand_in.Start(int.Parse(args[0])));
-            Thread.Sleep(Timeout.Infinite);
+            int every = args.Length > 4 && args[3] == "--console" ? int.Parse(args[4]) : 0;
+            for (int line = 1; ; line++)
+            {
+                Thread.Sleep(every > 0 ? every * 1000 : Timeout.Infinite);
+                stand_in.Console_Line(DateTime.Now.ToString("HH:mm:ss") + " console line " + line + ", battery 12.6 V");
+            }
         }
 
         /// <summary>
@@ -77,12 +104,127 @@ namespace InstrumentStandIn
             this.instrument = new TcpListener(IPAddress.Loopback, port);
             this.instrument.Start();
             Serve(this.instrument, this.Instrument_Session);
-            return ((IPEndPoint)this.instrument.LocalEndpoint).Port;
+            int instrument_port = ((IPEndPoint)this.instrument.LocalEndpoint).Port;
+            this.radio = new TcpListener(IPAddress.Loopback, instrument_port + 1);
+            this.radio.Start();
+            Serve(this.radio, this.Radio_Session);
+            return instrument_port;
         }
 
         public void Stop()
         {
             this.instrument.Stop();
+            this.radio.Stop();
+        }
+
+        /// <summary>
+        /// Sends a line of the instrument's console over the radio link.
+        /// </summary>
+        public void Console_Line(string text)
+        {
+            byte[] line = Encoding.ASCII.GetBytes(text + "\r\n");
+            lock (this.radio_sessions)
+            {
+                foreach (Stream stream in this.radio_sessions)
+                {
+                    try
+                    {
+                        stream.Write(line, 0, line.Length);
+                    }
+                    catch (IOException)
+                    {
+                    }
+                }
+            }
+        }
+
+        private void Radio_Session(NetworkStream stream)
+        {
+            lock (this.radio_sessions) this.radio_sessions.Add(stream);
+            try
+            {
+                while (true)
+                {
+                    int first = stream.ReadByte();
+                    if (first < 0) return;
+                    if (first == 0xAA)
+                    {
+                        byte[] head = Read_Exactly(stream, 2);
+                        byte[] payload = head == null ? null : Read_Exactly(stream, head[0] | head[1] << 8);
+                        byte[] sum = payload == null ? null : Read_Exactly(stream, 1);
+                        if (sum == null) return;
+                        if (!this.Silent && payload.Length != 0 && (byte)payload.Sum(b => b) == sum[0])
+                        {
+                            lock (this.radio_sessions) Write_Frame(stream, this.Answer(payload));
+                        }
+                    }
+                    else if (first == '+' && stream.ReadByte() == '+' && stream.ReadByte() == '+')
+                    {
+                        if (this.RadioMute) continue;
+                        lock (this.radio_sessions) this.radio_sessions.Remove(stream);
+                        Reply(stream, "OK");
+                        this.Command_Mode(stream);
+                        lock (this.radio_sessions) this.radio_sessions.Add(stream);
+                    }
+                }
+            }
+            finally
+            {
+                lock (this.radio_sessions) this.radio_sessions.Remove(stream);
+            }
+        }
+
+        private static void Reply(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text + "\r");
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// AT commands until ATCN.
+        /// </summary>
+        private void Command_Mode(Stream stream)
+        {
+            while (true)
+            {
+                var command = new StringBuilder();
+                int b;
+                while ((b = stream.ReadByte()) != '\r')
+                {
+                    if (b < 0) throw new IOException("closed");
+                    command.Append((char)b);
+                }
+                string text = command.ToString().Trim().ToUpperInvariant();
+                if (!text.StartsWith("AT") || text.Length < 4)
+                {
+                    Reply(stream, "ERROR");
+                    continue;
+                }
+                string name = text.Substring(2, 2), value = text.Substring(4).Trim();
+                if (name == "CN")
+                {
+                    Reply(stream, "OK");
+                    return;
+                }
+                if (name == "WR")
+                {
+                    this.Writes++;
+                    Reply(stream, "OK");
+                }
+                else if (!this.Modem.ContainsKey(name))
+                {
+                    Reply(stream, "ERROR");
+                }
+                else if (value == "")
+                {
+                    Reply(stream, this.Modem[name]);
+                }
+                else
+                {
+                    this.Modem[name] = value.TrimStart('0') == "" ? "0" : value.TrimStart('0');
+                    Reply(stream, "OK");
+                }
+            }
         }
 
         private static void Serve(TcpListener listener, Action<NetworkStream> session)
@@ -281,6 +423,9 @@ namespace InstrumentStandIn
                     break;
                 case 0x07:
                     this.SwitchedOff = true;
+                    break;
+                case 0x09:
+                    this.AresRadioPower = request[1];
                     break;
                 case 0x12:
                 case 0x14:

@@ -52,6 +52,11 @@ namespace ARESII_Data_Transfer.Tests
     {
         public readonly List<string> Texts = new List<string>();
         public DialogResult Answer = DialogResult.OK;
+        /// <summary>
+        /// Fills and closes the other dialogs that are shown.
+        /// </summary>
+        public Action<Form> Other;
+        readonly List<Form> answered = new List<Form>();
         readonly Timer timer = new Timer { Interval = 50 };
 
         public Dialogs()
@@ -60,7 +65,15 @@ namespace ARESII_Data_Transfer.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        if (f.Modal && this.Other != null && !this.answered.Contains(f))
+                        {
+                            this.answered.Add(f);
+                            this.Other(f);
+                        }
+                        continue;
+                    }
                     this.Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     f.DialogResult = this.Answer;
                     f.Close();
