@@ -206,6 +206,10 @@ namespace ARESII_Data_Transfer
             {
                 Array.Copy(methodfile.raw, this.datafile, HEADER_LENGTH);
                 Decode_Header();
+                // the method's list of infinite electrodes, such as "C2, P2"
+                string[] infinite = this.method_inf_electrodes.Split(new[] { ',', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                this.inf_el_count = Math.Min(infinite.Length, 2);
+                for (int i = 0; i < this.inf_el_count; i++) this.inf_el[i].name = infinite[i];
             }
             this.fileName = name;
             this.length = HEADER_LENGTH;

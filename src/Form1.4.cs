@@ -140,6 +140,37 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
+        /// Opens the measuring interface on a data file and its method, with the instrument's port
+        /// open while it runs.
+        /// </summary>
+        private void Open_Measurement(DataEncoding datafile, Methodfile methodfile, string path)
+        {
+            bool open_here = this.io_port.connected == 0;
+            if (open_here)
+            {
+                this.Open_port_for_communication(true, "");
+                if (this.io_port.connected == 0)
+                {
+                    MessageBox.Show("No connection to the instrument: check the connection port in Options.");
+                    return;
+                }
+            }
+            Form4 measurement = new Form4(datafile, path, this.io_port, this.EnUsCulture);
+            measurement.methodfile = methodfile;
+            measurement.Owner = this;
+            measurement.FormClosed += (s, a) =>
+            {
+                if (open_here)
+                {
+                    this.io_port.Close();
+                    this.label_SN.Text = "Device not connected";
+                }
+                this.Refresh_File_List();
+            };
+            measurement.Show();
+        }
+
+        /// <summary>
         /// Enables or disables the window's buttons and menus while an operation runs.
         /// </summary>
         private void Change_Button_Enable(bool enable)
@@ -345,7 +376,21 @@ namespace ARESII_Data_Transfer
 
         private void continueMeasurementToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (this.listViewFiles.SelectedItems.Count != 1 || !this.listViewFiles.SelectedItems[0].Text.ToLower().EndsWith(".bin"))
+            {
+                MessageBox.Show("Select the binary data file of the measurement in the file list.");
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
+            string path = folder + "\\" + this.listViewFiles.SelectedItems[0].Text;
+            DataEncoding datafile = new DataEncoding(File.ReadAllBytes(path), Path.GetFileNameWithoutExtension(this.listViewFiles.SelectedItems[0].Text));
+            string method_path = folder + "\\" + datafile.methodName;
+            if (datafile.methodName == "" || !File.Exists(method_path))
+            {
+                MessageBox.Show("The method file " + datafile.methodName + " of this measurement is not in its folder.");
+                return;
+            }
+            this.Open_Measurement(datafile, new Methodfile(Methodfile.Encode(method_path, this.EnUsCulture), this.EnUsCulture), path);
         }
 
         private void convertBinFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -379,7 +424,50 @@ namespace ARESII_Data_Transfer
 
         private void createNewMeasurementToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            object[][] items =
+            {
+                new object[] { this.toolStripMenuItem_NewMeas_2D, this.cntxData_New_Meas_2D },
+                new object[] { this.toolStripMenuItem_NewMeas_3D, this.cntxData_New_Meas_3D },
+                new object[] { this.toolStripMenuItem_NewMeas_VES, this.cntxData_New_Meas_VES },
+                new object[] { this.toolStripMenuItem_NewMeas_GPS, this.cntxData_New_Meas_GPS },
+                new object[] { this.toolStripMenuItem_NewMeas_USD, this.cntxData_New_Meas_USD },
+                new object[] { this.toolStripMenuItem_NewMeas_USD_3D, this.cntxData_New_Meas_USD_3D },
+                new object[] { this.toolStripMenuItem_NewMeas_BS, this.cntxData_New_Meas_BS },
+                new object[] { this.toolStripMenuItem_NewMeas_BB, this.cntxData_New_Meas_BB }
+            };
+            // Form4.File_Type of each item: 2D, 3D, VES, GPS, user defined 2D and 3D, borehole-surface, cross borehole
+            int[] type_codes = { 0, 1, 2, 8, 7, 10, 6, 5 };
+            int type_code = type_codes[Array.FindIndex(items, pair => pair.Contains(sender))];
+            string extension = this.listViewFiles.SelectedItems.Count == 1 ? Path.GetExtension(this.listViewFiles.SelectedItems[0].Text).TrimStart('.') : "";
+            if (!Array.Exists(DataEncoding.MethodExtensions, x => x != "" && string.Equals(x, extension, StringComparison.OrdinalIgnoreCase)))
+            {
+                MessageBox.Show("Select the method file of the measurement in the file list.");
+                return;
+            }
+            string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
+            string method_name = this.listViewFiles.SelectedItems[0].Text;
+            Methodfile methodfile;
+            try
+            {
+                methodfile = new Methodfile(Methodfile.Encode(folder + "\\" + method_name, this.EnUsCulture), this.EnUsCulture);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The method file " + method_name + " cannot be read: " + ex.Message);
+                return;
+            }
+            string base_name = Path.GetFileNameWithoutExtension(method_name);
+            base_name = base_name.Substring(0, Math.Min(base_name.Length, 12));
+            int number = 1;
+            while (File.Exists(folder + "\\" + base_name + "_" + number + ".bin"))
+            {
+                number++;
+            }
+            DataEncoding datafile = new DataEncoding(type_code, methodfile, base_name + "_" + number);
+            datafile.methodName = method_name;
+            datafile.start_time = DateTime.Now;
+            datafile.Encode_Header();
+            this.Open_Measurement(datafile, methodfile, folder + "\\" + base_name + "_" + number + ".bin");
         }
 
         private void deleteFolderToolStripMenuItem_Click(object sender, EventArgs e)

@@ -23,6 +23,10 @@
 //   0x07 switch off (the connection closes)
 //   0x08 firmware: offset int, total int, bytes    -> at the end the sum of all bytes, uint
 //   0x09 set the power level of the instrument's radio modem: level (0-4)
+//   0x10 status                                    -> STOP pushed (0/1), battery off pulse and
+//        in pulse [mV] (ushort each)
+//   0x11 identify the connected cable              -> type, electrodes (ushort), on L side
+//        (ushort), B1 (ushort)
 //   0x12 accessories off, 0x14 ADC calibration
 //
 // The radio modem (PORT+1) passes frames to the instrument as above. "+++" puts it into command
@@ -48,6 +52,13 @@ namespace InstrumentStandIn
 
         public string SerialNumber = "AII-0042";
         public int AresRadioPower = -1;
+        public bool StopPushed;
+        public byte CableType = 1;
+        public int CableCount = 48;
+        /// <summary>
+        /// Error code the cable identification answers with (0 none).
+        /// </summary>
+        public byte CableError;
         /// <summary>
         /// The radio modem's settings (hex text); ATWR stores them, counted in Writes.
         /// </summary>
@@ -426,6 +437,18 @@ namespace InstrumentStandIn
                     break;
                 case 0x09:
                     this.AresRadioPower = request[1];
+                    break;
+                case 0x10:
+                    reply.Add((byte)(this.StopPushed ? 1 : 0));
+                    reply.AddRange(BitConverter.GetBytes((ushort)12600));
+                    reply.AddRange(BitConverter.GetBytes((ushort)12400));
+                    break;
+                case 0x11:
+                    reply[1] = this.CableError;
+                    reply.Add(this.CableType);
+                    reply.AddRange(BitConverter.GetBytes((ushort)this.CableCount));
+                    reply.AddRange(BitConverter.GetBytes((ushort)0));
+                    reply.AddRange(BitConverter.GetBytes((ushort)0));
                     break;
                 case 0x12:
                 case 0x14:
