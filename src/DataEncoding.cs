@@ -436,7 +436,8 @@ namespace ARESII_Data_Transfer
         /// Decodes the data line at start into encoded_data. Repetition serie 0 is the record
         /// itself, serie k the k-th newer version along the +4 chain; remeasured says a newer
         /// version follows. With newest, serie 0 is the newest version and nothing follows. With
-        /// deleted_too, deleted receivers stay in used_receivers. Returns the length of the record
+        /// deleted_too, deleted receivers stay in used_receivers; without it, a receiver deleted
+        /// in the newest version is left out of the older ones too. Returns the length of the record
         /// at start, or 0 at the end of the data or when serie passes the last version. A record
         /// that is not a data line (resistances, or a version met in passing) decodes with no
         /// receivers and remeasured set, so the callers' repetition rule steps over it.
@@ -460,7 +461,24 @@ namespace ARESII_Data_Transfer
             if (version >= versions.Length) return 0;
             ReadDataLine(versions[version], culture, newest, deleted_too);
             this.encoded_data.remeasured = version < versions.Length - 1;
+            for (int r = 0; r < 10 && !deleted_too; r++)
+            {
+                // a point deleted in the newest version is left out of the older ones too
+                if (this.datafile[versions[versions.Length - 1] + 128 + r] == ORDER_DELETED)
+                {
+                    this.encoded_data.used_receivers[r] = false;
+                }
+            }
             return record_length;
+        }
+
+        /// <summary>
+        /// Offset of the newest version of the data record at start.
+        /// </summary>
+        public int Newest_Version(int start)
+        {
+            int[] versions = Versions(start);
+            return versions[versions.Length - 1];
         }
 
         private int[] Versions(int start)

@@ -687,10 +687,9 @@ namespace ARESII_Data_Transfer
                             this.el_test_el_no_to_be_remeasured = -1;                            
                             // The zone graph covers the cable with a margin of two electrode
                             // spacings on each side. Example: first_el_posX 1, count 24, el_dist_x
-                            // 5 gives Min = −5 and Max = (−5 + 28) × 5 = 115. Max scales Min
-                            // again, so Min is already in distance units when Max is worked out.
+                            // 5 gives Min = −5 and Max = −5 + 28 × 5 = 135.
                             graph_zone.GraphPane.XAxis.Scale.Min = (connectedMC.first_el_posX - 2) * this.datafile.el_dist_x;
-                            graph_zone.GraphPane.XAxis.Scale.Max = (graph_zone.GraphPane.XAxis.Scale.Min + 4 + connectedMC.count) * this.datafile.el_dist_x;
+                            graph_zone.GraphPane.XAxis.Scale.Max = graph_zone.GraphPane.XAxis.Scale.Min + (4 + connectedMC.count) * this.datafile.el_dist_x;
                             break;
 
                         case 6:

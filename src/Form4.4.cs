@@ -164,9 +164,8 @@ namespace ARESII_Data_Transfer
                     break;
 
                 case 10:
-                    this.label0.Text = "Waiting for the GPS position";
-                    this.label_gps_missing.Visible = true;
-                    this.button_skip.Visible = true;
+                    this.label0.Text = "Ready to measure";
+                    this.label_gps_missing.Visible = this.button_skip.Visible = this.datafile.fileType_Code_limited == 8;
                     break;
 
                 case 11:
@@ -247,6 +246,12 @@ namespace ARESII_Data_Transfer
                     this.datafile.operator_string = this.textBox6.Text;
                     this.datafile.note = this.textBox7.Text;
                     if (double.TryParse(this.textBox8.Text, NumberStyles.Float, this.cultureInfo, out number)) this.datafile.el_dist_x = number;
+                    if (this.datafile.length_x == 0)
+                    {
+                        // the profile the method's electrodes span
+                        this.datafile.length_x = Enumerable.Range(0, this.methodfile.datalines.Length).SelectMany(l => this.methodfile.get_electrode_positions(l))
+                            .Where(c => c < Methodfile.POSITION_TO_ENTER - 1).Select(Methodfile.Position_Metres).DefaultIfEmpty(0).Max() * this.datafile.el_dist_x;
+                    }
                     this.datafile.pulse_length = int.Parse((string)this.comboBox5.SelectedItem);
                     this.datafile.stacking = int.Parse((string)this.comboBox7.SelectedItem);
                     if (this.datafile.length <= DataEncoding.HEADER_LENGTH)
@@ -343,31 +348,6 @@ namespace ARESII_Data_Transfer
             return true;
         }
 
-        private void Resistance_Test()
-        {
-            throw new NotImplementedException();
-        }
-
-        private void Measuring_Page()
-        {
-            throw new NotImplementedException();
-        }
-
-        private void Display_Meas_Results()
-        {
-            throw new NotImplementedException();
-        }
-
-        private void Display_Meas_Results(ushort array)
-        {
-            throw new NotImplementedException();
-        }
-
-        private void FindMeasPoints(ref uint offset, out uint next_offset, int max_count, out ushort measured_arrays)
-        {
-            throw new NotImplementedException();
-        }
-
         private void Close_this_Form()
         {
             this.form4_closing = true;
@@ -439,11 +419,6 @@ namespace ARESII_Data_Transfer
                 MessageBox.Show("Cannot save the data file " + this.dataFileName + ": " + ex.Message);
                 return false;
             }
-        }
-
-        private bool Switch_electrodes_for_res_test(ushort[] electrodes, byte[] states)
-        {
-            throw new NotImplementedException();
         }
     }
 }

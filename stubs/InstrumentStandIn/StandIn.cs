@@ -4,12 +4,13 @@
 // method memory are the files of two folders. Everything it answers is computed from what it is
 // sent and from those files.
 //
-// Start: mono InstrumentStandIn.exe PORT DATA_FOLDER METHOD_FOLDER
+// Start: mono InstrumentStandIn.exe PORT DATA_FOLDER METHOD_FOLDER [RESISTIVITY] [--console N]
+// RESISTIVITY (ohm-m, 100 when left out) is the homogeneous half-space it measures.
 //
 // Frames, both ways: 0xAA, payload length (ushort, little-endian), payload, checksum (the sum of
 // the payload's bytes, modulo 256). A request's payload is a command byte and its arguments; the
 // reply's payload echoes the command byte at [0] and an error code at [1] (0 none, 17 file
-// error, 19 no such file, 21 end of file, 35 unknown command), then its data.
+// error, 19 no such file, 21 end of file, 35 unknown command, 61 stopped by PC), then its data.
 //
 // Commands:
 //   0x01 identify                                  -> serial number, char[16]
@@ -28,6 +29,16 @@
 //   0x11 identify the connected cable              -> type, electrodes (ushort), on L side
 //        (ushort), B1 (ushort)
 //   0x12 accessories off, 0x14 ADC calibration
+//   0x13 resistance test: 13 electrode numbers (ushort, 0xFFFF none), 13 states (0 off)
+//                                                  -> 13 resistances [ohm] (float, NaN where
+//        no electrode of the cable is switched)
+//   0x15 measure: array code (ushort: bit 4 + r receiver r), stacking, IP windows count, pulse
+//        [ms] (ushort), IP window length [ms] (ushort), x of C1, C2, P1..P11 [mm] (13 int), y of
+//        them [mm] (13 int); 0x7FFFFFFF marks an electrode far away
+//                                                  -> per receiver of the array: the receiver,
+//        U [mV], I [mA], Uout [V], deviation [%], IP of each window [%] (float), then the GPS
+//        position: latitude, longitude (double)
+//   27, 228 STOP (no reply): the next measurement answers 61 (stopped by PC)
 //
 // The radio modem (PORT+1) passes frames to the instrument as above. "+++" puts it into command
 // mode ("OK\r"); there "ATxx\r" answers the value of xx and "\r", "ATxx value\r" sets it and
@@ -47,7 +58,7 @@ namespace InstrumentStandIn
 {
     public class StandIn
     {
-        public const byte ERR_NONE = 0, ERR_FILE_ERROR = 17, ERR_FILE_NOT_EXIST = 19, ERR_FILE_EOF = 21, ERR_BAD_COMMAND = 35;
+        public const byte ERR_NONE = 0, ERR_FILE_ERROR = 17, ERR_FILE_NOT_EXIST = 19, ERR_FILE_EOF = 21, ERR_BAD_COMMAND = 35, ERR_STOPPED_BY_PC = 61;
         private const int HEADER_LENGTH = 724;
 
         public string SerialNumber = "AII-0042";
@@ -59,6 +70,9 @@ namespace InstrumentStandIn
         /// Error code the cable identification answers with (0 none).
         /// </summary>
         public byte CableError;
+        public double Resistivity = 100;
+        public int Measurements;
+        private bool stop_received;
         /// <summary>
         /// The radio modem's settings (hex text); ATWR stores them, counted in Writes.
         /// </summary>
@@ -98,8 +112,13 @@ namespace InstrumentStandIn
                 Environment.Exit(2);
             }
             var stand_in = new StandIn(args[1], args[2]);
+            int option = Array.IndexOf(args, "--console");
+            if (args.Length > 3 && option != 3)
+            {
+                stand_in.Resistivity = double.Parse(args[3], System.Globalization.CultureInfo.InvariantCulture);
+            }
             Console.WriteLine("instrument stand-in on 127.0.0.1:" + stand_in.Start(int.Parse(args[0])));
-            int every = args.Length > 4 && args[3] == "--console" ? int.Parse(args[4]) : 0;
+            int every = option > 0 && args.Length > option + 1 ? int.Parse(args[option + 1]) : 0;
             for (int line = 1; ; line++)
             {
                 Thread.Sleep(every > 0 ? every * 1000 : Timeout.Infinite);
@@ -164,7 +183,7 @@ namespace InstrumentStandIn
                         byte[] payload = head == null ? null : Read_Exactly(stream, head[0] | head[1] << 8);
                         byte[] sum = payload == null ? null : Read_Exactly(stream, 1);
                         if (sum == null) return;
-                        if (!this.Silent && payload.Length != 0 && (byte)payload.Sum(b => b) == sum[0])
+                        if (!this.Silent && payload.Length != 0 && (byte)payload.Sum(b => b) == sum[0] && !this.Stop_Frame(payload))
                         {
                             lock (this.radio_sessions) Write_Frame(stream, this.Answer(payload));
                         }
@@ -283,7 +302,7 @@ namespace InstrumentStandIn
                 {
                     return;
                 }
-                if (this.Silent || request.Length == 0)
+                if (this.Silent || request.Length == 0 || this.Stop_Frame(request))
                 {
                     continue;
                 }
@@ -294,6 +313,16 @@ namespace InstrumentStandIn
                     return;
                 }
             }
+        }
+
+        private bool Stop_Frame(byte[] request)
+        {
+            if (request.Length == 2 && request[0] == 27 && request[1] == 228)
+            {
+                this.stop_received = true;
+                return true;
+            }
+            return false;
         }
 
         public static byte[] Read_Frame(Stream stream)
@@ -450,6 +479,24 @@ namespace InstrumentStandIn
                     reply.AddRange(BitConverter.GetBytes((ushort)0));
                     reply.AddRange(BitConverter.GetBytes((ushort)0));
                     break;
+                case 0x13:
+                    for (int k = 0; k < 13; k++)
+                    {
+                        int electrode = BitConverter.ToUInt16(request, 1 + 2 * k);
+                        bool switched = electrode != 0xFFFF && request[27 + k] != 0 && electrode >= 1 && electrode <= this.CableCount;
+                        // contact resistance grows along the cable
+                        reply.AddRange(BitConverter.GetBytes(switched ? 500f + 10f * electrode : float.NaN));
+                    }
+                    break;
+                case 0x15:
+                    if (this.stop_received)
+                    {
+                        this.stop_received = false;
+                        reply[1] = ERR_STOPPED_BY_PC;
+                        break;
+                    }
+                    reply.AddRange(this.Measure(request));
+                    break;
                 case 0x12:
                 case 0x14:
                     break;
@@ -457,6 +504,57 @@ namespace InstrumentStandIn
                     reply[1] = ERR_BAD_COMMAND;
                     break;
             }
+            return reply.ToArray();
+        }
+
+        /// <summary>
+        /// U and I of the receivers over a homogeneous half-space: U = rho I G / (2 pi), G from
+        /// the distances of the current and potential electrodes; IP decays with time after the
+        /// pulse; a GPS position that moves on with each measurement.
+        /// </summary>
+        private byte[] Measure(byte[] request)
+        {
+            int array_code = BitConverter.ToUInt16(request, 1);
+            int windows = request[4];
+            int window_length = BitConverter.ToUInt16(request, 7);
+            double[] x = new double[13], y = new double[13];
+            bool[] far = new bool[13];
+            for (int k = 0; k < 13; k++)
+            {
+                int xmm = BitConverter.ToInt32(request, 9 + 4 * k), ymm = BitConverter.ToInt32(request, 61 + 4 * k);
+                far[k] = xmm == int.MaxValue;
+                x[k] = xmm / 1000.0;
+                y[k] = ymm / 1000.0;
+            }
+            const float u_out = 50f, current = 50f;
+            var reply = new List<byte>();
+            for (int r = 0; r < 10; r++)
+            {
+                if ((array_code & (16 << r)) == 0)
+                {
+                    continue;
+                }
+                double g = 0;
+                foreach (int[] pair in new[] { new[] { 0, r + 2, 1 }, new[] { 1, r + 2, -1 }, new[] { 0, r + 3, -1 }, new[] { 1, r + 3, 1 } })
+                {
+                    if (far[pair[0]] || far[pair[1]]) continue;
+                    double distance = Math.Sqrt((x[pair[0]] - x[pair[1]]) * (x[pair[0]] - x[pair[1]]) + (y[pair[0]] - y[pair[1]]) * (y[pair[0]] - y[pair[1]]));
+                    g += pair[2] / Math.Max(distance, 0.001);
+                }
+                reply.Add((byte)r);
+                reply.AddRange(BitConverter.GetBytes((float)(this.Resistivity * current * g / (2 * Math.PI))));
+                reply.AddRange(BitConverter.GetBytes(current));
+                reply.AddRange(BitConverter.GetBytes(u_out));
+                reply.AddRange(BitConverter.GetBytes(0.1f));
+                for (int w = 0; w < windows; w++)
+                {
+                    // chargeability 10 %, decaying with a time constant of one second
+                    reply.AddRange(BitConverter.GetBytes((float)(10 * Math.Exp(-(w + 0.5) * window_length / 1000.0))));
+                }
+            }
+            this.Measurements++;
+            reply.AddRange(BitConverter.GetBytes(48.15 + this.Measurements * 1e-5));
+            reply.AddRange(BitConverter.GetBytes(17.1));
             return reply.ToArray();
         }
 

@@ -100,12 +100,14 @@ namespace ARESII_Data_Transfer.Tests
 
                 string saved = form.Save_ASCII_File_from_memory_bitmap(folder.Path, new DataEncoding(file.ToArray(), "TEST"), false, false);
 
+                // receiver 1's point is gone from both versions; receiver 0's first version is
+                // marked remeasured
                 string[] rows = Rows(saved);
-                Assert.Equal(3, rows.Length);
+                Assert.Equal(2, rows.Length);
+                Assert.StartsWith("1\t2\t3\t4\tP1\tP2\tpd\t50.0\t1.000\t10.000", rows[0]);
                 Assert.EndsWith("; remeasured (maybe not all channels)", rows[0]);
-                Assert.EndsWith("; remeasured (maybe not all channels)", rows[1]);
-                Assert.StartsWith("1\t2\t3\t4\tP1\tP2\tpd\t50.0\t1.000\t10.000", rows[2]);
-                Assert.DoesNotContain("remeasured", rows[2]);
+                Assert.StartsWith("1\t2\t3\t4\tP1\tP2\tpd\t50.0\t1.000\t10.000", rows[1]);
+                Assert.DoesNotContain("remeasured", rows[1]);
             }
         }
 

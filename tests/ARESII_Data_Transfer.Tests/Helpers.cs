@@ -122,6 +122,39 @@ namespace ARESII_Data_Transfer.Tests
         }
     }
 
+    /// <summary>
+    /// Runs its steps in turn while the form's own loops pump events: each acts once its
+    /// condition holds.
+    /// </summary>
+    class Steps : IDisposable
+    {
+        readonly Timer timer = new Timer { Interval = 50 };
+        readonly Queue<Tuple<Func<bool>, Action>> steps = new Queue<Tuple<Func<bool>, Action>>();
+
+        public Steps When(Func<bool> condition, Action action)
+        {
+            this.steps.Enqueue(Tuple.Create(condition, action));
+            return this;
+        }
+
+        public Steps()
+        {
+            this.timer.Tick += (s, e) =>
+            {
+                if (this.steps.Count != 0 && this.steps.Peek().Item1())
+                {
+                    this.steps.Dequeue().Item2();
+                }
+            };
+            this.timer.Start();
+        }
+
+        public void Dispose()
+        {
+            this.timer.Dispose();
+        }
+    }
+
     class TempFolder : IDisposable
     {
         public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ares_" + Guid.NewGuid().ToString("N"));
