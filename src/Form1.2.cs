@@ -995,6 +995,8 @@ namespace ARESII_Data_Transfer
                     this.Change_Button_Enable(true);
                     return;
                 }
+                this.Measure_Full_Wave(fwDat, fWMeasInput.header, data_file, method_file);
+                this.Change_Button_Enable(true);
             }
         }
 

@@ -190,10 +190,6 @@ namespace ARESII_Data_Transfer
             object[] items = { this.toolStripMenuExportRes2D, this.toolStripMenuExportRes3D, this.toolStripMenuExportIPI2, this.toolStripMenuExportSurfer, this.toolStripMenuExportFullWave };
             object[] context_items = { this.cntxData_res2DToolStripMenuItem, this.cntxData_res3DInvToolStripMenuItem, this.cntxData_iPI2WinToolStripMenuItem, this.cntxData_surferToolStripMenuItem, this.cntxData_fullWaveToolStripMenuItem };
             int file_type = Math.Max(Array.IndexOf(items, sender), Array.IndexOf(context_items, sender));
-            if (file_type == 4)
-            {
-                throw new NotImplementedException();
-            }
             if (this.listViewFiles.SelectedItems.Count == 0)
             {
                 MessageBox.Show("Select the files to export in the file list.");
@@ -201,7 +197,7 @@ namespace ARESII_Data_Transfer
             }
             string folder = this.fileexplorer.GetFullPath(this.FolderTreeView.SelectedNode);
             string[] sources = this.listViewFiles.SelectedItems.Cast<ListViewItem>().Select(i => folder + "\\" + i.Text).ToArray();
-            string[] extensions = { ".dat", ".dat", ".sdg", ".txt" };
+            string[] extensions = { ".dat", ".dat", ".sdg", ".txt", ".txt" };
             string destination = folder + "\\" + Path.GetFileNameWithoutExtension(this.listViewFiles.SelectedItems[0].Text) + extensions[file_type];
             Form2 export = new Form2(sources, destination, file_type, this.EnUsCulture, false);
             export.Owner = this;

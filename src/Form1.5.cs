@@ -14,13 +14,14 @@ namespace ARESII_Data_Transfer
         // instrument commands: a command byte and its arguments; the reply echoes the command
         // byte at [0] and an Error_Code at [1], then its data
         private const byte CMD_IDENTIFY = 0x01, CMD_LIST_FILES = 0x02, CMD_READ_FILE = 0x03, CMD_DELETE_FILE = 0x04,
-            CMD_WRITE_METHOD = 0x05, CMD_SET_CLOCK = 0x06, CMD_SWITCH_OFF = 0x07, CMD_FIRMWARE = 0x08, CMD_SET_RADIO_POWER = 0x09;
+            CMD_WRITE_METHOD = 0x05, CMD_SET_CLOCK = 0x06, CMD_SWITCH_OFF = 0x07, CMD_FIRMWARE = 0x08, CMD_SET_RADIO_POWER = 0x09, CMD_FULL_WAVE = 0x16;
         private const int MEMORY_DATA = 0, MEMORY_METHODS = 1;
         private const int FILE_LIST_ITEM_LENGTH = 60, TRANSFER_CHUNK = 4096;
 
         // memory the window is connected to, -1 none
         private int connected_memory = -1;
         private List<TFileListItem> ares_files = new List<TFileListItem>();
+        private string serial_number = "";
 
         /// <summary>
         /// Opens the port (the chosen connection port when port_name is empty); with identify,
@@ -49,7 +50,8 @@ namespace ARESII_Data_Transfer
                     this.io_port.Close();
                     return;
                 }
-                this.label_SN.Text = "Connected, SN: " + Encoding.ASCII.GetString(reply, 2, reply.Length - 2).TrimEnd('\0');
+                this.serial_number = Encoding.ASCII.GetString(reply, 2, reply.Length - 2).TrimEnd('\0');
+                this.label_SN.Text = "Connected, SN: " + this.serial_number;
             }
         }
 
@@ -437,6 +439,92 @@ namespace ARESII_Data_Transfer
                 MessageBox.Show(whole ? "Firmware upgraded: " + firmware.Length + " bytes sent." : "Firmware upgrade failed: the instrument received other data.");
             }
             this.Change_Button_Enable(true);
+        }
+
+        /// <summary>
+        /// Measures each line of the method with a full-wave pulse and writes the samples to the
+        /// data file.
+        /// </summary>
+        private void Measure_Full_Wave(FWMeasuredData fwDat, FWDataHeader header, string data_file, string method_file)
+        {
+            const int pulse = 1000, delay = 500;
+            Methodfile methodfile;
+            try
+            {
+                methodfile = new Methodfile(Methodfile.Encode(method_file, this.EnUsCulture), this.EnUsCulture);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The method file " + method_file + " cannot be read: " + ex.Message);
+                return;
+            }
+            bool open_here = this.io_port.connected == 0;
+            if (open_here)
+            {
+                this.Open_port_for_communication(true, "");
+                if (this.io_port.connected == 0)
+                {
+                    MessageBox.Show("No connection to the instrument: check the connection port in Options.");
+                    return;
+                }
+            }
+            fwDat.SN = this.serial_number;
+            fwDat.datetime = DateTime.Now;
+            fwDat.Header = header;
+            var points = new List<FWMeasuredPoint>();
+            foreach (Methodfile.Dataline line in methodfile.datalines.Where(l => l.type == 0))
+            {
+                uint[] positions = methodfile.get_electrode_positions(Array.IndexOf(methodfile.datalines, line));
+                byte[] request = new byte[24];
+                request[0] = CMD_FULL_WAVE;
+                request[1] = 1;
+                BitConverter.GetBytes((ushort)pulse).CopyTo(request, 2);
+                BitConverter.GetBytes((ushort)delay).CopyTo(request, 4);
+                BitConverter.GetBytes(header.SampleRate).CopyTo(request, 6);
+                ushort[] electrodes = new ushort[4];
+                for (int k = 0; k < 4; k++)
+                {
+                    // electrode numbers; the instrument takes them a metre apart
+                    bool used = positions[k] < Methodfile.POSITION_TO_ENTER - 1;
+                    electrodes[k] = used ? (ushort)Methodfile.Position_Metres(positions[k]) : (ushort)0;
+                    BitConverter.GetBytes(used ? electrodes[k] * 1000 : int.MaxValue).CopyTo(request, 8 + 4 * k);
+                }
+                this.label_status.Text = "Full wave: point " + (points.Count + 1);
+                this.label_status.Visible = true;
+                Application.DoEvents();
+                byte[] reply = this.Instrument_Command(request);
+                if (reply == null)
+                {
+                    break;
+                }
+                int samples = BitConverter.ToUInt16(reply, 6);
+                FWMeasuredPoint point = new FWMeasuredPoint();
+                point.PosC1 = electrodes[0];
+                point.PosC2 = electrodes[1];
+                point.PosP1 = electrodes[2];
+                point.PosP2 = electrodes[3];
+                point.Polarity = 1;
+                point.PulseLength = pulse;
+                point.DelayLength = delay;
+                point.Samples = (uint)samples;
+                point.UOut = (ushort)BitConverter.ToSingle(reply, 2);
+                point.USample = Enumerable.Range(0, samples).Select(n => BitConverter.ToSingle(reply, 8 + 4 * n)).ToArray();
+                point.ISample = Enumerable.Range(0, samples).Select(n => BitConverter.ToSingle(reply, 8 + 4 * (samples + n))).ToArray();
+                point.PointMeasured = true;
+                points.Add(point);
+            }
+            if (open_here)
+            {
+                this.io_port.Close();
+                this.label_SN.Text = "Device not connected";
+            }
+            fwDat.Data = points.ToArray();
+            using (FileStream file = File.Create(data_file))
+            {
+                ProtoBuf.Serializer.Serialize(file, fwDat);
+            }
+            this.label_status.Text = "Full wave: " + points.Count + " points saved";
+            this.Refresh_File_List();
         }
 
         private void settingsToolStripMenuItem_DropDownOpened(object sender, EventArgs e)

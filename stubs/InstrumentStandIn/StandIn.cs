@@ -38,6 +38,10 @@
 //                                                  -> per receiver of the array: the receiver,
 //        U [mV], I [mA], Uout [V], deviation [%], IP of each window [%] (float), then the GPS
 //        position: latitude, longitude (double)
+//   0x16 full-wave point: polarity, pulse [ms] (ushort), delay [ms] (ushort), sample rate [Hz]
+//        (ushort), x of C1, C2, P1, P2 [mm] (4 int, 0x7FFFFFFF far away)
+//                                                  -> Uout [V] (float), samples (ushort), the U
+//        samples [mV], then the I samples [mA] (float), over the pulse and the delay after it
 //   27, 228 STOP (no reply): the next measurement answers 61 (stopped by PC)
 //
 // The radio modem (PORT+1) passes frames to the instrument as above. "+++" puts it into command
@@ -497,6 +501,9 @@ namespace InstrumentStandIn
                     }
                     reply.AddRange(this.Measure(request));
                     break;
+                case 0x16:
+                    reply.AddRange(this.Full_Wave(request));
+                    break;
                 case 0x12:
                 case 0x14:
                     break;
@@ -555,6 +562,47 @@ namespace InstrumentStandIn
             this.Measurements++;
             reply.AddRange(BitConverter.GetBytes(48.15 + this.Measurements * 1e-5));
             reply.AddRange(BitConverter.GetBytes(17.1));
+            return reply.ToArray();
+        }
+
+        /// <summary>
+        /// The samples of a current pulse and of the delay after it: the half-space's U while
+        /// the current flows, then its IP decay.
+        /// </summary>
+        private byte[] Full_Wave(byte[] request)
+        {
+            int polarity = request[1] == 0 ? -1 : 1;
+            int pulse = BitConverter.ToUInt16(request, 2), delay = BitConverter.ToUInt16(request, 4), rate = BitConverter.ToUInt16(request, 6);
+            double[] x = new double[4];
+            bool[] far = new bool[4];
+            for (int k = 0; k < 4; k++)
+            {
+                int mm = BitConverter.ToInt32(request, 8 + 4 * k);
+                far[k] = mm == int.MaxValue;
+                x[k] = mm / 1000.0;
+            }
+            double g = 0;
+            foreach (int[] pair in new[] { new[] { 0, 2, 1 }, new[] { 1, 2, -1 }, new[] { 0, 3, -1 }, new[] { 1, 3, 1 } })
+            {
+                if (!far[pair[0]] && !far[pair[1]]) g += pair[2] / Math.Max(Math.Abs(x[pair[0]] - x[pair[1]]), 0.001);
+            }
+            const float current = 50f;
+            double u0 = this.Resistivity * current * g / (2 * Math.PI);
+            int samples = (int)Math.Min((long)(pulse + delay) * rate / 1000, 8000);
+            var u = new List<byte>();
+            var i = new List<byte>();
+            for (int n = 0; n < samples; n++)
+            {
+                double t = n * 1000.0 / rate;
+                bool on = t < pulse;
+                u.AddRange(BitConverter.GetBytes((float)(polarity * (on ? u0 : 0.1 * u0 * Math.Exp(-(t - pulse) / 1000.0)))));
+                i.AddRange(BitConverter.GetBytes(on ? polarity * current : 0f));
+            }
+            var reply = new List<byte>();
+            reply.AddRange(BitConverter.GetBytes(50f));
+            reply.AddRange(BitConverter.GetBytes((ushort)samples));
+            reply.AddRange(u);
+            reply.AddRange(i);
             return reply.ToArray();
         }
 
