@@ -58,6 +58,7 @@ namespace ARESII_Data_Transfer
         private static string Describe(string extension)
         {
             if (extension.ToLower() == "bin") return "binary file of the instrument";
+            if (extension.ToLower() == Form7.FULL_WAVE_EXTENSION) return "full wave data";
             int data = Array.FindIndex(DataEncoding.Extensions, e => string.Equals(e, extension, StringComparison.OrdinalIgnoreCase));
             if (data >= 0) return DataNames[data] + " data";
             int method = Array.FindIndex(DataEncoding.MethodExtensions, e => e != "" && string.Equals(e, extension, StringComparison.OrdinalIgnoreCase));

@@ -107,12 +107,13 @@ namespace ARESII_Data_Transfer
         private void Enable_File_Items()
         {
             int selected = this.listViewFiles.SelectedItems.Count;
-            bool all_bin = selected != 0, all_data = selected != 0;
+            bool all_bin = selected != 0, all_data = selected != 0, full_wave = selected == 1;
             bool one_method = false;
             foreach (ListViewItem item in this.listViewFiles.SelectedItems)
             {
                 string extension = Path.GetExtension(item.Text).TrimStart('.');
                 all_bin &= extension.ToLower() == "bin";
+                full_wave &= extension.ToLower() == Form7.FULL_WAVE_EXTENSION;
                 all_data &= Array.Exists(DataEncoding.Extensions, x => string.Equals(x, extension, StringComparison.OrdinalIgnoreCase));
                 one_method = selected == 1 && Array.Exists(DataEncoding.MethodExtensions, x => x != "" && string.Equals(x, extension, StringComparison.OrdinalIgnoreCase));
             }
@@ -125,7 +126,7 @@ namespace ARESII_Data_Transfer
             this.downloadAllFilesToolStripMenuItem1.Enabled = this.cntxData_downloadAllFilesToolStripMenuItem3.Enabled = connected;
             this.createNewMeasurementToolStripMenuItem.Enabled = this.cntxData_createNewMeasurementToolStripMenuItem.Enabled = one_method;
             this.continueMeasurementToolStripMenuItem.Enabled = this.cntxData_continueMeasurementToolStripMenuItem.Enabled = selected == 1 && all_bin;
-            this.toolStripMenuExport.Enabled = this.cntxData_exportToolStripMenuItem.Enabled = all_data || (selected == 1 && all_bin);
+            this.toolStripMenuExport.Enabled = this.cntxData_exportToolStripMenuItem.Enabled = all_data || full_wave;
             this.cntxData_convertbinToASCIIToolStripMenuItem.Enabled = all_bin;
             bool folder = this.FolderTreeView.SelectedNode != null;
             this.createNewFolderToolStripMenuItem.Enabled = folder;
