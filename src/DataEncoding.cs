@@ -799,19 +799,6 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
-        /// Appends an electrode position record (GPS single).
-        /// </summary>
-        public void AddPositionLine(double x, double y, double z)
-        {
-            byte[] b = new byte[34];
-            Write(b, 0, (ushort)((KIND_POSITION << 12) | b.Length));
-            Write(b, 8, x);
-            Write(b, 16, y);
-            Write(b, 24, z);
-            AppendData(b, 0, b.Length);
-        }
-
-        /// <summary>
         /// The file's bytes: the header as the fields hold it and the records.
         /// </summary>
         public byte[] ToArray()

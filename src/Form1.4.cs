@@ -147,14 +147,9 @@ namespace ARESII_Data_Transfer
         private void Open_Measurement(DataEncoding datafile, Methodfile methodfile, string path)
         {
             bool open_here = this.io_port.connected == 0;
-            if (open_here)
+            if (open_here && !this.Open_Instrument())
             {
-                this.Open_port_for_communication(true, "");
-                if (this.io_port.connected == 0)
-                {
-                    MessageBox.Show("No connection to the instrument: check the connection port in Options.");
-                    return;
-                }
+                return;
             }
             Form4 measurement = new Form4(datafile, path, this.io_port, this.EnUsCulture);
             measurement.methodfile = methodfile;
@@ -292,20 +287,16 @@ namespace ARESII_Data_Transfer
             }
             level = Array.IndexOf(ares_levels, sender);
             bool open_here = this.io_port.connected == 0;
-            if (open_here)
+            if (open_here && !this.Open_Instrument())
             {
-                this.Open_port_for_communication(false, "");
+                return;
             }
-            if (this.io_port.connected != 0 && this.Instrument_Command(new byte[] { CMD_SET_RADIO_POWER, (byte)level }) != null)
+            if (this.Instrument_Command(new byte[] { CMD_SET_RADIO_POWER, (byte)level }) != null)
             {
                 for (int i = 0; i < ares_levels.Length; i++)
                 {
                     ares_levels[i].Checked = i == level;
                 }
-            }
-            else if (this.io_port.connected == 0)
-            {
-                MessageBox.Show("No connection to the instrument: check the connection port in Options.");
             }
             if (open_here)
             {

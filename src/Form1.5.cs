@@ -56,6 +56,45 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
+        /// Opens the chosen port to the instrument; false, after telling the user, when it does
+        /// not open.
+        /// </summary>
+        private bool Open_Instrument()
+        {
+            this.Open_port_for_communication(true, "");
+            if (this.io_port.connected == 0)
+            {
+                MessageBox.Show("No connection to the instrument: check the connection port in Options.");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Sends content to the instrument in pieces of the command: offset, total length, bytes.
+        /// Returns the last reply, or null when a piece failed.
+        /// </summary>
+        private byte[] Send_In_Chunks(byte command, byte[] content)
+        {
+            byte[] reply = null;
+            for (int offset = 0; offset < content.Length; offset += TRANSFER_CHUNK)
+            {
+                int count = Math.Min(TRANSFER_CHUNK, content.Length - offset);
+                byte[] request = new byte[9 + count];
+                request[0] = command;
+                BitConverter.GetBytes(offset).CopyTo(request, 1);
+                BitConverter.GetBytes(content.Length).CopyTo(request, 5);
+                Array.Copy(content, offset, request, 9, count);
+                reply = this.Instrument_Command(request);
+                if (reply == null)
+                {
+                    return null;
+                }
+            }
+            return reply;
+        }
+
+        /// <summary>
         /// Sends a command to the instrument and returns its reply, or null after telling the
         /// user that it did not answer or answered with an error.
         /// </summary>
@@ -102,10 +141,8 @@ namespace ARESII_Data_Transfer
                 return;
             }
             this.Change_Button_Enable(false);
-            this.Open_port_for_communication(true, "");
-            if (this.io_port.connected == 0)
+            if (!this.Open_Instrument())
             {
-                MessageBox.Show("No connection to the instrument: check the connection port in Options.");
                 this.Change_Button_Enable(true);
                 return;
             }
@@ -284,18 +321,9 @@ namespace ARESII_Data_Transfer
                     MessageBox.Show("The file " + Path.GetFileName(path) + " is not a method file that can be uploaded: " + ex.Message);
                     continue;
                 }
-                for (int offset = 0; offset < content.Length; offset += TRANSFER_CHUNK)
+                if (this.Send_In_Chunks(CMD_WRITE_METHOD, content) == null)
                 {
-                    int count = Math.Min(TRANSFER_CHUNK, content.Length - offset);
-                    byte[] request = new byte[9 + count];
-                    request[0] = CMD_WRITE_METHOD;
-                    BitConverter.GetBytes(offset).CopyTo(request, 1);
-                    BitConverter.GetBytes(content.Length).CopyTo(request, 5);
-                    Array.Copy(content, offset, request, 9, count);
-                    if (this.Instrument_Command(request) == null)
-                    {
-                        return;
-                    }
+                    return;
                 }
             }
             if (this.connected_memory == MEMORY_METHODS)
@@ -409,28 +437,12 @@ namespace ARESII_Data_Transfer
         {
             byte[] firmware = File.ReadAllBytes(path);
             this.Change_Button_Enable(false);
-            this.Open_port_for_communication(true, "");
-            if (this.io_port.connected == 0)
+            if (!this.Open_Instrument())
             {
-                MessageBox.Show("No connection to the instrument: check the connection port in Options.");
                 this.Change_Button_Enable(true);
                 return;
             }
-            byte[] reply = null;
-            for (int offset = 0; offset < firmware.Length; offset += TRANSFER_CHUNK)
-            {
-                int count = Math.Min(TRANSFER_CHUNK, firmware.Length - offset);
-                byte[] request = new byte[9 + count];
-                request[0] = CMD_FIRMWARE;
-                BitConverter.GetBytes(offset).CopyTo(request, 1);
-                BitConverter.GetBytes(firmware.Length).CopyTo(request, 5);
-                Array.Copy(firmware, offset, request, 9, count);
-                reply = this.Instrument_Command(request);
-                if (reply == null)
-                {
-                    break;
-                }
-            }
+            byte[] reply = this.Send_In_Chunks(CMD_FIRMWARE, firmware);
             this.io_port.Close();
             this.label_SN.Text = "Device not connected";
             if (reply != null)
@@ -459,14 +471,9 @@ namespace ARESII_Data_Transfer
                 return;
             }
             bool open_here = this.io_port.connected == 0;
-            if (open_here)
+            if (open_here && !this.Open_Instrument())
             {
-                this.Open_port_for_communication(true, "");
-                if (this.io_port.connected == 0)
-                {
-                    MessageBox.Show("No connection to the instrument: check the connection port in Options.");
-                    return;
-                }
+                return;
             }
             fwDat.SN = this.serial_number;
             fwDat.datetime = DateTime.Now;

@@ -149,24 +149,36 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
-        /// The position codes of the data lines already in the file.
+        /// Offsets of the file's data lines (their first versions) in file order; encoded_data
+        /// holds the line as each is yielded.
         /// </summary>
-        private HashSet<string> Measured_Lines()
+        private IEnumerable<int> Data_Lines()
         {
-            var measured = new HashSet<string>();
             int serie;
             for (int p = DataEncoding.HEADER_LENGTH; p < this.datafile.length; )
             {
                 int length = this.datafile.DecodeNextDataLine(p, out serie, this.cultureInfo, 0, false, true);
                 if (length == 0)
                 {
-                    break;
+                    yield break;
                 }
                 if (this.datafile.encoded_data.receivers_count != 0)
                 {
-                    measured.Add(string.Join(",", this.datafile.encoded_data.x_pos));
+                    yield return p;
                 }
                 p += length;
+            }
+        }
+
+        /// <summary>
+        /// The position codes of the data lines already in the file.
+        /// </summary>
+        private HashSet<string> Measured_Lines()
+        {
+            var measured = new HashSet<string>();
+            foreach (int line in this.Data_Lines())
+            {
+                measured.Add(string.Join(",", this.datafile.encoded_data.x_pos));
             }
             return measured;
         }
@@ -456,27 +468,17 @@ namespace ARESII_Data_Transfer
         {
             // every point of the file, newest versions
             var points = new List<Shown_Point>();
-            int serie;
-            for (int p = DataEncoding.HEADER_LENGTH; p < this.datafile.length; )
+            foreach (int line in this.Data_Lines())
             {
-                int length = this.datafile.DecodeNextDataLine(p, out serie, this.cultureInfo, 0, false, true);
-                if (length == 0)
+                int newest = this.datafile.Newest_Version(line);
+                this.datafile.ReadDataLine(newest, this.cultureInfo, false, false);
+                Tmeas_data d = this.datafile.encoded_data;
+                for (int r = 0; r < 10; r++)
                 {
-                    break;
+                    if (!d.used_receivers[r]) continue;
+                    double[] x = new[] { d.x_pos[0], d.x_pos[1], d.x_pos[r + 2], d.x_pos[r + 3] }.Where(c => c != Methodfile.POSITION_UNUSED).Select(c => this.Metres(c)).ToArray();
+                    points.Add(new Shown_Point { offset = newest, receiver = r, position = x.Average(), spacing = x.Max() - x.Min(), resistivity = d.r[r] });
                 }
-                if (this.datafile.encoded_data.receivers_count != 0)
-                {
-                    int newest = this.datafile.Newest_Version(p);
-                    this.datafile.ReadDataLine(newest, this.cultureInfo, false, false);
-                    Tmeas_data d = this.datafile.encoded_data;
-                    for (int r = 0; r < 10; r++)
-                    {
-                        if (!d.used_receivers[r]) continue;
-                        double[] x = new[] { d.x_pos[0], d.x_pos[1], d.x_pos[r + 2], d.x_pos[r + 3] }.Where(c => c != Methodfile.POSITION_UNUSED).Select(c => this.Metres(c)).ToArray();
-                        points.Add(new Shown_Point { offset = newest, receiver = r, position = x.Average(), spacing = x.Max() - x.Min(), resistivity = d.r[r] });
-                    }
-                }
-                p += length;
             }
 
             // the line shown in the tables
@@ -575,12 +577,12 @@ namespace ARESII_Data_Transfer
                 {
                     this.Curve(this.graph_ves, point.receiver.ToString(), Mark_colors[point.receiver]).AddPoint(new PointPair(point.resistivity, point.spacing, point.offset));
                 }
-                zone.AddPoint(new PointPair(point.position, point.spacing / 5, point.offset | ((long)point.receiver << 30)));
+                zone.AddPoint(new PointPair(point.position, point.spacing / 5, point.offset + ((long)point.receiver << 30)));
                 if (array != 0 && point.offset == this.point_to_be_deleted.datafile_offset && (array & (16 << point.receiver)) != 0)
                 {
                     LineItem edit = this.Curve(this.graph_zone, "Edit", Color.Red);
                     edit.Line.IsVisible = false;
-                    edit.AddPoint(new PointPair(point.position, point.spacing / 5, point.offset | ((long)point.receiver << 30)));
+                    edit.AddPoint(new PointPair(point.position, point.spacing / 5, point.offset + ((long)point.receiver << 30)));
                 }
             }
             if (points.Count != 0)

@@ -197,7 +197,7 @@ namespace ARESII_Data_Transfer.Tests
                         file = BinaryFiles.NewFile(8);
                         file.fileType_Code_limited = 10;
                         file = new DataEncoding(file.ToArray(), "TEST");
-                        file.AddPositionLine(1, 2, 3);
+                        BinaryFiles.AddPosition(file, 1, 2, 3);
                     }
                     file.encoded_data.lat = "48.1";
                     file.encoded_data.lon = "17.1";

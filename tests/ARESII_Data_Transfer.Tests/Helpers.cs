@@ -114,6 +114,20 @@ namespace ARESII_Data_Transfer.Tests
             return node;
         }
 
+        /// <summary>
+        /// The measuring interface opened by the menu item on a method file written into the
+        /// root folder.
+        /// </summary>
+        public static Form4 Measurement(Form1 form, string folder, string method, string text, string item)
+        {
+            File.WriteAllText(System.IO.Path.Combine(folder, method), text);
+            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
+            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = Node(form);
+            Files(form, method);
+            Ui.Click(form, "createNewMeasurementToolStripMenuItem_Click", item);
+            return Application.OpenForms.OfType<Form4>().Last();
+        }
+
         public static ListView Files(Form1 form, params string[] names)
         {
             var list = Ui.Get<ListView>(form, "listViewFiles");
@@ -224,6 +238,19 @@ namespace ARESII_Data_Transfer.Tests
                 file.encoded_data.u_out[r] = 50;
                 file.Store_MeasVal_To_DFlash_Or_Mem((uint)offset, (ushort)(16 << r), r, true, false);
             }
+        }
+
+        /// <summary>
+        /// An electrode position record (GPS single), as the instrument writes it.
+        /// </summary>
+        public static void AddPosition(DataEncoding file, double x, double y, double z)
+        {
+            byte[] b = new byte[34];
+            DataEncoding.Write(b, 0, (ushort)((DataEncoding.KIND_POSITION << 12) | b.Length));
+            DataEncoding.Write(b, 8, x);
+            DataEncoding.Write(b, 16, y);
+            DataEncoding.Write(b, 24, z);
+            file.AppendData(b, 0, b.Length);
         }
 
         public static string Save(DataEncoding file, string folder, string name = "TEST.bin")

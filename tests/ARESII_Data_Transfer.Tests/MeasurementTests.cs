@@ -11,19 +11,6 @@ namespace ARESII_Data_Transfer.Tests
         const string Method2D = "Line\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\n1\t4\t2\t3\twa\n2\t5\t3\t4\twa";
         const string MethodVES = "Sounding\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\tchannel\n-3\t3\t-1r\t1r\tws\t0\n-6\t6\t-1\t1\tws\t0";
 
-        /// <summary>
-        /// The measuring interface opened from the main window on a method file of the folder.
-        /// </summary>
-        static Form4 Open(Form1 form, string folder, string method, string text, string item)
-        {
-            File.WriteAllText(Path.Combine(folder, method), text);
-            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
-            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
-            MainWindow.Files(form, method);
-            Ui.Click(form, "createNewMeasurementToolStripMenuItem_Click", item);
-            Application.DoEvents();
-            return Application.OpenForms.OfType<Form4>().Last();
-        }
 
         static void Next(Form4 measurement, int times = 1)
         {
@@ -38,7 +25,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var form = MainWindow.Open(folder.Path))
             {
                 instrument.StandIn.CableCount = 36;
-                Form4 measurement = Open(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
                 Assert.Equal("Measurement", Ui.Get<Label>(measurement, "label0").Text);
                 Ui.Get<TextBox>(measurement, "textBox5").Text = "Quarry";
                 Next(measurement, 3);
@@ -67,7 +54,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var folder = new TempFolder())
             using (var form = MainWindow.Open(folder.Path))
             {
-                Form4 measurement = Open(form, folder.Path, "SOUND.SVE", MethodVES, "toolStripMenuItem_NewMeas_VES");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "SOUND.SVE", MethodVES, "toolStripMenuItem_NewMeas_VES");
                 Next(measurement);
                 Assert.Equal(8, Ui.Get<int>(measurement, "page_displayed"));
                 Ui.Get<TextBox>(measurement, "textBox4a").Text = "25";
@@ -94,7 +81,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var form = MainWindow.Open(folder.Path))
             using (var dialogs = new Dialogs())
             {
-                Form4 measurement = Open(form, folder.Path, "LINE.S2D", Method2D, "cntxData_New_Meas_2D");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "LINE.S2D", Method2D, "cntxData_New_Meas_2D");
                 Ui.Click(measurement, "button_next_prev_Click", "button_prev");
                 Application.DoEvents();
                 Assert.Contains("Exit?", dialogs.Texts);
@@ -113,7 +100,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var dialogs = new Dialogs())
             {
                 instrument.StandIn.CableError = 45;
-                Form4 measurement = Open(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
                 Next(measurement);
                 Assert.Contains("The instrument reports ERR_NO_10CH_MC.", dialogs.Texts);
                 Assert.Equal(1, Ui.Get<int>(measurement, "page_displayed"));
@@ -129,7 +116,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var form = MainWindow.Open(folder.Path))
             using (var dialogs = new Dialogs())
             {
-                Form4 first = Open(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
+                Form4 first = MainWindow.Measurement(form, folder.Path, "LINE.S2D", Method2D, "toolStripMenuItem_NewMeas_2D");
                 Ui.Get<TextBox>(first, "textBox5").Text = "Quarry";
                 Next(first);
                 Ui.Call(first, "Save_Data_File");

@@ -11,15 +11,6 @@ namespace ARESII_Data_Transfer.Tests
         const string Method = "Arrays\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\n" +
             "1\t4\t2\t3\twa\n1\t2\t3\t4\tdd\n2\t-\t3\t5\tpd\n10\t14\t11\t12\twa";
 
-        static Form4 Open(Form1 form, string folder, string method, string text, string item)
-        {
-            File.WriteAllText(Path.Combine(folder, method), text);
-            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
-            Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
-            MainWindow.Files(form, method);
-            Ui.Click(form, "createNewMeasurementToolStripMenuItem_Click", item);
-            return Application.OpenForms.OfType<Form4>().Last();
-        }
 
         static void Click(Form4 measurement, string button)
         {
@@ -37,7 +28,7 @@ namespace ARESII_Data_Transfer.Tests
         /// </summary>
         static Form4 At_Resistance_Test(Form1 form, string folder)
         {
-            Form4 measurement = Open(form, folder, "ARR.S2D", Method, "toolStripMenuItem_NewMeas_2D");
+            Form4 measurement = MainWindow.Measurement(form, folder, "ARR.S2D", Method, "toolStripMenuItem_NewMeas_2D");
             Ui.Get<TextBox>(measurement, "textBox8").Text = "2";
             for (int i = 0; i < 4; i++) Click(measurement, "button_next");
             Assert.Equal(5, Page(measurement));
@@ -167,7 +158,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var dialogs = new Dialogs())
             {
                 string gps = "Tow\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\n0\t5\t10\t15\tdd\n0\t5\t15\t20\tdd";
-                Form4 measurement = Open(form, folder.Path, "T.SGP", gps, "toolStripMenuItem_NewMeas_GPS");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "T.SGP", gps, "toolStripMenuItem_NewMeas_GPS");
                 Click(measurement, "button_next");
                 Assert.Equal(10, Page(measurement));
                 Click(measurement, "button_next");
@@ -190,7 +181,7 @@ namespace ARESII_Data_Transfer.Tests
             using (var dialogs = new Dialogs())
             {
                 string ves = "Sounding\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\tchannel\n-3\t3\t-1\t1\tws\t0\n-6\t6\t-1\t1\tws\t0";
-                Form4 measurement = Open(form, folder.Path, "S.SVE", ves, "toolStripMenuItem_NewMeas_VES");
+                Form4 measurement = MainWindow.Measurement(form, folder.Path, "S.SVE", ves, "toolStripMenuItem_NewMeas_VES");
                 Click(measurement, "button_next");
                 Ui.Get<TextBox>(measurement, "textBox4a").Text = "40";
                 Click(measurement, "button_next");
