@@ -37,7 +37,7 @@
 //        them [mm] (13 int); 0x7FFFFFFF marks an electrode far away
 //                                                  -> per receiver of the array: the receiver,
 //        U [mV], I [mA], Uout [V], deviation [%], IP of each window [%] (float), then the GPS
-//        position: latitude, longitude (double)
+//        position: latitude, longitude (double); it takes the pulse length times the stacking
 //   0x16 full-wave point: polarity, pulse [ms] (ushort), delay [ms] (ushort), sample rate [Hz]
 //        (ushort), x of C1, C2, P1, P2 [mm] (4 int, 0x7FFFFFFF far away)
 //                                                  -> Uout [V] (float), samples (ushort), the U
@@ -523,6 +523,8 @@ namespace InstrumentStandIn
         {
             int array_code = BitConverter.ToUInt16(request, 1);
             int windows = request[4];
+            // a measurement takes its pulses
+            Thread.Sleep(BitConverter.ToUInt16(request, 5) * Math.Max((int)request[3], 1));
             int window_length = BitConverter.ToUInt16(request, 7);
             double[] x = new double[13], y = new double[13];
             bool[] far = new bool[13];

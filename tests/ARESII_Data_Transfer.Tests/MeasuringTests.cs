@@ -86,8 +86,7 @@ namespace ARESII_Data_Transfer.Tests
                     Click(measurement, "button_skip");
                 }
                 Assert.Equal(14, Page(measurement));
-                int stored = Rows(form, folder.Path, "ARR_1.bin").Length;
-                Assert.InRange(stored, 1, 3);
+                Assert.Single(Rows(form, folder.Path, "ARR_1.bin"));
 
                 using (new Steps().When(() => Ui.Get<Button>(measurement, "button_next").Text == "Export", () => Click(measurement, "button_prev")))
                 {
