@@ -152,6 +152,10 @@ namespace ARESII_Data_Transfer
                     }
                     continue;
                 }
+                if (line.StartsWith("IP windows:"))
+                {
+                    this.ip_windows_lengths = line.Substring(11).Replace(" ms", "").Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(c => this.Number(c)).ToArray();
+                }
                 int colon = line.IndexOf(": ");
                 if (colon < 0) continue;
                 string key = line.Substring(0, colon), value = line.Substring(colon + 2);
@@ -197,10 +201,6 @@ namespace ARESII_Data_Transfer
                             }
                         }
                         break;
-                }
-                if (line.StartsWith("IP windows:"))
-                {
-                    this.ip_windows_lengths = line.Substring(11).Replace(" ms", "").Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(c => this.Number(c)).ToArray();
                 }
             }
             this.ip_windows_count = this.ip_windows_lengths.Length;

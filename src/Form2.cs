@@ -237,7 +237,7 @@ namespace ARESII_Data_Transfer
             dialog.OverwritePrompt = true;
             DialogResult result = dialog.ShowDialog();
             if (result != DialogResult.Yes && result != DialogResult.OK) return;
-            destFile = dialog.FileName;
+            destFile = dialog.FileName.Replace('/', '\\');
             if (destFile.Length < 70)
                 label_Destination.Text = "Destination file: " + destFile;
             else
@@ -408,7 +408,7 @@ namespace ARESII_Data_Transfer
                     dialog.OverwritePrompt = true;
                     DialogResult result = dialog.ShowDialog();
                     if (result != DialogResult.Yes && result != DialogResult.OK) return;
-                    destFileName = dialog.FileName;
+                    destFileName = dialog.FileName.Replace('/', '\\');
                     if (!destFileName.Contains("\\")) destFileName = destFileDir + "\\" + destFileName;
                     destFile = destFileName;
                     destFileType = destFile.Substring(destFile.Length - 3);
@@ -873,7 +873,7 @@ namespace ARESII_Data_Transfer
                                         dialog2.OverwritePrompt = true;
                                         DialogResult result2 = dialog2.ShowDialog();
                                         if (result2 != DialogResult.Yes && result2 != DialogResult.OK) return;
-                                        destFileName = dialog2.FileName;
+                                        destFileName = dialog2.FileName.Replace('/', '\\');
                                         if (!destFileName.Contains("\\")) destFileName = destFileDir + "\\" + destFileName;
                                         tempDestFile = destFileName;
                                     }

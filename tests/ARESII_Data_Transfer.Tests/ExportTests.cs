@@ -158,5 +158,59 @@ namespace ARESII_Data_Transfer.Tests
                 Assert.Contains("2\t2\t25.133\t25.384", lines);
             }
         }
+
+        [Fact]
+        public void Res2DInvGetsTheChosenIPWindow()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(0, ip_windows: 3);
+                for (int w = 0; w < 3; w++) file.encoded_data.ip[0, w] = 5 + w;
+                BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f }, new[] { 50f });
+
+                Form2 export = Export(form, folder.Path, file, "IP", "toolStripMenuExportRes2D");
+                var windows = Ui.Get<ComboBox>(export, "comboBox_IPwindow");
+                Assert.Equal(new[] { "IP1 (100 ms)", "IP2 (100 ms)", "IP3 (100 ms)" }, windows.Items.Cast<string>().Skip(1).Take(3));
+                windows.SelectedIndex = 2;
+                export.Export(true);
+
+                string[] lines = Output(Path.Combine(folder.Path, "IP.dat"));
+                Assert.Equal(new[] { "1", "Chargeability", "msec.", "100, 200" }, lines.Skip(5).Take(4));
+                // IP2 of the file, 6 %, as Res2DInv takes it (x10)
+                Assert.Contains("2\t2\t25.133\t60", lines);
+            }
+        }
+
+        [Fact]
+        public void ADestinationPickedWithSlashesIsWritten()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                var file = BinaryFiles.NewFile(0);
+                BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f }, new[] { 50f });
+                Form2 export = Export(form, folder.Path, file, "LINE", "toolStripMenuExportRes2D");
+                Directory.CreateDirectory(Path.Combine(folder.Path, "out"));
+                string picked = folder.Path + "/out/picked.dat";
+                // the dialog as a user fills it: the typed name, then Save
+                dialogs.Other = f =>
+                {
+                    var controls = f.Controls.Cast<Control>();
+                    controls.OfType<ComboBox>().Single(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = picked;
+                    controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                };
+                Ui.Click(export, "button_DestinationFile_Click", "button_DestinationFile");
+                export.Export(true);
+                Assert.Contains("2\t2\t25.133", Output(picked));
+
+                // exported again: the file exists, and the "save as..." dialog gives another name
+                picked = folder.Path + "/out/again.dat";
+                export.Export(true);
+                Assert.Contains("2\t2\t25.133", Output(picked));
+            }
+        }
     }
 }
