@@ -75,7 +75,7 @@ namespace ARESII_Data_Transfer
     ///             time, char[2] satellites, char[4] dilution (latitude empty: no fix)
     /// Resistance record (4), 36 + 4 x count bytes: 8 byte set, 9 byte cable type, 10 ushort
     /// cables count, 12 ushort on L side, 14 ushort B1, 16 ushort first electrode, 18 byte count,
-    /// 19 byte laying direction, 20 int[4] first electrode X, Y, B, S [mm], 36 float[count]
+    /// 19 byte laying direction, 20 int[4] first electrode X, Y, B, S [el], 36 float[count]
     /// resistances [Ohm] (NaN: not measured).
     /// Position record (5), 34 bytes: 8 double x, 16 double y, 24 double z [m], 32 reserved.
     /// Method line (6), 68 bytes: 8 byte type (0 1 channel, 1 10 channels, 2 5 channels,
@@ -663,7 +663,7 @@ namespace ARESII_Data_Transfer
             t.first_el_posY = BitConverter.ToInt32(b, start + 24);
             t.first_el_posB = BitConverter.ToInt32(b, start + 28);
             t.first_el_posS = BitConverter.ToInt32(b, start + 32);
-            t.mc_pos = "X " + (t.first_el_posX / 1000.0).ToString(culture) + " m, Y " + (t.first_el_posY / 1000.0).ToString(culture) + " m";
+            t.mc_pos = "electrode X " + t.first_el_posX + ", Y " + t.first_el_posY;
             t.str_resistance = new string[t.el_count];
             for (int i = 0; i < t.el_count; i++)
             {

@@ -42,6 +42,7 @@ namespace ARESII_Data_Transfer
             this.button_prev.Visible = true;
             this.button_next.Visible = true;
             this.button_next.Text = "Next >";
+            this.button_skip.Text = "Skip";
             int row = 0;
             switch (this.page_displayed)
             {
@@ -105,6 +106,8 @@ namespace ARESII_Data_Transfer
 
                 case 5:
                     this.label0.Text = "Resistance test of the electrodes";
+                    // the STOP button and the battery, before the resistance test and the measuring
+                    this.GetStatus();
                     this.Show_Text(row++, "Next: test the electrodes, Skip: go on without it");
                     this.button_skip.Visible = true;
                     break;
@@ -166,6 +169,7 @@ namespace ARESII_Data_Transfer
 
                 case 10:
                     this.label0.Text = "Ready to measure";
+                    this.GetStatus();
                     this.label_gps_missing.Visible = this.button_skip.Visible = this.datafile.fileType_Code_limited == 8;
                     break;
 

@@ -295,17 +295,27 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
-        /// Method lines that the cable and the file still lack.
+        /// Method lines that the file still lacks: on the cable and not measured, or off it where
+        /// a later cable position (each roll-along moves it by half its length) reaches them.
         /// </summary>
         private List<int> Lines_To_Measure()
         {
             HashSet<string> measured = this.Measured_Lines();
+            long first = this.connectedMC.first_el_posX, step = this.connectedMC.count / 2;
             var lines = new List<int>();
             foreach (int line in this.Method_Lines())
             {
                 int[] x_mm = new int[13], y_mm = new int[13];
                 uint[] codes = new uint[13];
-                if (!this.Line_Positions(line, x_mm, y_mm, codes) || !measured.Contains(string.Join(",", codes)))
+                if (this.Line_Positions(line, x_mm, y_mm, codes))
+                {
+                    if (!measured.Contains(string.Join(",", codes))) lines.Add(line);
+                    continue;
+                }
+                double[] x = this.methodfile.get_electrode_positions(line).Where(c => c < Methodfile.POSITION_UNUSED).Select(Methodfile.Position_Metres).ToArray();
+                // the last cable position that starts at or before the line's first electrode
+                long rolls = step > 0 && x.Length != 0 ? (long)Math.Floor((x.Min() - first) / step) : 0;
+                if (rolls >= 1 && x.Max() <= first + rolls * step + this.connectedMC.count - 1)
                 {
                     lines.Add(line);
                 }
@@ -321,7 +331,7 @@ namespace ARESII_Data_Transfer
         {
             this.panel_Val_and_Edit.Visible = true;
             this.panel_Info_and_Mpos.Visible = true;
-            this.graph_zone.Visible = true;
+            this.panel_Zone.Visible = true;
             this.panel_Layer.Visible = this.panel_VES.Visible = this.panel_Hist.Visible = true;
             this.label0a.Visible = true;
             if (this.graph_layer.GraphPane.XAxis.Scale.Max <= this.graph_layer.GraphPane.XAxis.Scale.Min)

@@ -37,6 +37,7 @@ namespace ARESII_Data_Transfer {
             this.panel_Layer = new System.Windows.Forms.Panel();
             this.panel_VES = new System.Windows.Forms.Panel();
             this.panel_Hist = new System.Windows.Forms.Panel();
+            this.panel_Zone = new System.Windows.Forms.Panel();
             this.label7 = new System.Windows.Forms.Label();
             this.label9a = new System.Windows.Forms.Label();
             this.label8a = new System.Windows.Forms.Label();
@@ -297,6 +298,7 @@ namespace ARESII_Data_Transfer {
             this.panel_Layer.SuspendLayout();
             this.panel_VES.SuspendLayout();
             this.panel_Hist.SuspendLayout();
+            this.panel_Zone.SuspendLayout();
             this.panel_hist_top.SuspendLayout();
             this.panel_hist_bottom.SuspendLayout();
             this.panel_layer_top.SuspendLayout();
@@ -572,7 +574,7 @@ namespace ARESII_Data_Transfer {
             this.panel_Info_and_Mpos.Controls.Add(this.label_pos8);
             this.panel_Info_and_Mpos.Location = new System.Drawing.Point(676, 0);
             this.panel_Info_and_Mpos.Name = "panel_Info_and_Mpos";
-            this.panel_Info_and_Mpos.Size = new System.Drawing.Size(332, 120);
+            this.panel_Info_and_Mpos.Size = new System.Drawing.Size(332, 124);
             this.panel_Info_and_Mpos.TabIndex = 26;
             this.panel_Info_and_Mpos.Visible = false;
             // 
@@ -676,6 +678,15 @@ namespace ARESII_Data_Transfer {
             this.panel_Hist.Size = new System.Drawing.Size(332, 338);
             this.panel_Hist.TabIndex = 30;
             this.panel_Hist.Visible = false;
+            // 
+            // panel_Zone
+            // 
+            this.panel_Zone.Controls.Add(this.graph_zone);
+            this.panel_Zone.Location = new System.Drawing.Point(676, 124);
+            this.panel_Zone.Name = "panel_Zone";
+            this.panel_Zone.Size = new System.Drawing.Size(332, 240);
+            this.panel_Zone.TabIndex = 31;
+            this.panel_Zone.Visible = false;
             // 
             // label7
             // 
@@ -1288,17 +1299,17 @@ namespace ARESII_Data_Transfer {
             // 
             // label_stat0
             // 
-            this.label_stat0.Location = new System.Drawing.Point(4, 84);
+            this.label_stat0.Location = new System.Drawing.Point(4, 82);
             this.label_stat0.Name = "label_stat0";
-            this.label_stat0.Size = new System.Drawing.Size(108, 12);
+            this.label_stat0.Size = new System.Drawing.Size(108, 14);
             this.label_stat0.TabIndex = 98;
             this.label_stat0.Text = "";
             // 
             // label_stat8
             // 
-            this.label_stat8.Location = new System.Drawing.Point(224, 108);
+            this.label_stat8.Location = new System.Drawing.Point(224, 110);
             this.label_stat8.Name = "label_stat8";
-            this.label_stat8.Size = new System.Drawing.Size(108, 12);
+            this.label_stat8.Size = new System.Drawing.Size(108, 14);
             this.label_stat8.TabIndex = 99;
             this.label_stat8.Text = "";
             // 
@@ -1314,7 +1325,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_stat4.Location = new System.Drawing.Point(114, 96);
             this.label_stat4.Name = "label_stat4";
-            this.label_stat4.Size = new System.Drawing.Size(108, 12);
+            this.label_stat4.Size = new System.Drawing.Size(108, 14);
             this.label_stat4.TabIndex = 101;
             this.label_stat4.Text = "";
             // 
@@ -1328,9 +1339,9 @@ namespace ARESII_Data_Transfer {
             // 
             // label_stat7
             // 
-            this.label_stat7.Location = new System.Drawing.Point(114, 108);
+            this.label_stat7.Location = new System.Drawing.Point(114, 110);
             this.label_stat7.Name = "label_stat7";
-            this.label_stat7.Size = new System.Drawing.Size(108, 12);
+            this.label_stat7.Size = new System.Drawing.Size(108, 14);
             this.label_stat7.TabIndex = 103;
             this.label_stat7.Text = "";
             // 
@@ -1338,7 +1349,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_stat3.Location = new System.Drawing.Point(4, 96);
             this.label_stat3.Name = "label_stat3";
-            this.label_stat3.Size = new System.Drawing.Size(108, 12);
+            this.label_stat3.Size = new System.Drawing.Size(108, 14);
             this.label_stat3.TabIndex = 104;
             this.label_stat3.Text = "";
             // 
@@ -1352,17 +1363,17 @@ namespace ARESII_Data_Transfer {
             // 
             // label_stat6
             // 
-            this.label_stat6.Location = new System.Drawing.Point(4, 108);
+            this.label_stat6.Location = new System.Drawing.Point(4, 110);
             this.label_stat6.Name = "label_stat6";
-            this.label_stat6.Size = new System.Drawing.Size(108, 12);
+            this.label_stat6.Size = new System.Drawing.Size(108, 14);
             this.label_stat6.TabIndex = 106;
             this.label_stat6.Text = "";
             // 
             // label_stat2
             // 
-            this.label_stat2.Location = new System.Drawing.Point(224, 84);
+            this.label_stat2.Location = new System.Drawing.Point(224, 82);
             this.label_stat2.Name = "label_stat2";
-            this.label_stat2.Size = new System.Drawing.Size(108, 12);
+            this.label_stat2.Size = new System.Drawing.Size(108, 14);
             this.label_stat2.TabIndex = 107;
             this.label_stat2.Text = "";
             // 
@@ -1378,15 +1389,15 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_stat5.Location = new System.Drawing.Point(224, 96);
             this.label_stat5.Name = "label_stat5";
-            this.label_stat5.Size = new System.Drawing.Size(108, 12);
+            this.label_stat5.Size = new System.Drawing.Size(108, 14);
             this.label_stat5.TabIndex = 109;
             this.label_stat5.Text = "";
             // 
             // label_stat1
             // 
-            this.label_stat1.Location = new System.Drawing.Point(114, 84);
+            this.label_stat1.Location = new System.Drawing.Point(114, 82);
             this.label_stat1.Name = "label_stat1";
-            this.label_stat1.Size = new System.Drawing.Size(108, 12);
+            this.label_stat1.Size = new System.Drawing.Size(108, 14);
             this.label_stat1.TabIndex = 110;
             this.label_stat1.Text = "";
             // 
@@ -1902,73 +1913,73 @@ namespace ARESII_Data_Transfer {
             // 
             // label_hist10
             // 
-            this.label_hist10.Location = new System.Drawing.Point(46, 130);
+            this.label_hist10.Location = new System.Drawing.Point(46, 148);
             this.label_hist10.Name = "label_hist10";
-            this.label_hist10.Size = new System.Drawing.Size(70, 12);
+            this.label_hist10.Size = new System.Drawing.Size(70, 14);
             this.label_hist10.TabIndex = 174;
             this.label_hist10.Text = "";
             // 
             // label_hist9
             // 
-            this.label_hist9.Location = new System.Drawing.Point(46, 118);
+            this.label_hist9.Location = new System.Drawing.Point(46, 134);
             this.label_hist9.Name = "label_hist9";
-            this.label_hist9.Size = new System.Drawing.Size(70, 12);
+            this.label_hist9.Size = new System.Drawing.Size(70, 14);
             this.label_hist9.TabIndex = 175;
             this.label_hist9.Text = "";
             // 
             // label_hist8
             // 
-            this.label_hist8.Location = new System.Drawing.Point(46, 106);
+            this.label_hist8.Location = new System.Drawing.Point(46, 120);
             this.label_hist8.Name = "label_hist8";
-            this.label_hist8.Size = new System.Drawing.Size(70, 12);
+            this.label_hist8.Size = new System.Drawing.Size(70, 14);
             this.label_hist8.TabIndex = 176;
             this.label_hist8.Text = "";
             // 
             // label_hist7
             // 
-            this.label_hist7.Location = new System.Drawing.Point(46, 94);
+            this.label_hist7.Location = new System.Drawing.Point(46, 106);
             this.label_hist7.Name = "label_hist7";
-            this.label_hist7.Size = new System.Drawing.Size(70, 12);
+            this.label_hist7.Size = new System.Drawing.Size(70, 14);
             this.label_hist7.TabIndex = 177;
             this.label_hist7.Text = "";
             // 
             // label_hist6
             // 
-            this.label_hist6.Location = new System.Drawing.Point(46, 82);
+            this.label_hist6.Location = new System.Drawing.Point(46, 92);
             this.label_hist6.Name = "label_hist6";
-            this.label_hist6.Size = new System.Drawing.Size(70, 12);
+            this.label_hist6.Size = new System.Drawing.Size(70, 14);
             this.label_hist6.TabIndex = 178;
             this.label_hist6.Text = "";
             // 
             // label_hist5
             // 
-            this.label_hist5.Location = new System.Drawing.Point(46, 70);
+            this.label_hist5.Location = new System.Drawing.Point(46, 78);
             this.label_hist5.Name = "label_hist5";
-            this.label_hist5.Size = new System.Drawing.Size(70, 12);
+            this.label_hist5.Size = new System.Drawing.Size(70, 14);
             this.label_hist5.TabIndex = 179;
             this.label_hist5.Text = "";
             // 
             // label_hist4
             // 
-            this.label_hist4.Location = new System.Drawing.Point(46, 58);
+            this.label_hist4.Location = new System.Drawing.Point(46, 64);
             this.label_hist4.Name = "label_hist4";
-            this.label_hist4.Size = new System.Drawing.Size(70, 12);
+            this.label_hist4.Size = new System.Drawing.Size(70, 14);
             this.label_hist4.TabIndex = 180;
             this.label_hist4.Text = "";
             // 
             // label_hist3
             // 
-            this.label_hist3.Location = new System.Drawing.Point(46, 46);
+            this.label_hist3.Location = new System.Drawing.Point(46, 50);
             this.label_hist3.Name = "label_hist3";
-            this.label_hist3.Size = new System.Drawing.Size(70, 12);
+            this.label_hist3.Size = new System.Drawing.Size(70, 14);
             this.label_hist3.TabIndex = 181;
             this.label_hist3.Text = "";
             // 
             // label_hist2
             // 
-            this.label_hist2.Location = new System.Drawing.Point(46, 34);
+            this.label_hist2.Location = new System.Drawing.Point(46, 36);
             this.label_hist2.Name = "label_hist2";
-            this.label_hist2.Size = new System.Drawing.Size(70, 12);
+            this.label_hist2.Size = new System.Drawing.Size(70, 14);
             this.label_hist2.TabIndex = 182;
             this.label_hist2.Text = "";
             // 
@@ -1976,7 +1987,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_hist1.Location = new System.Drawing.Point(46, 22);
             this.label_hist1.Name = "label_hist1";
-            this.label_hist1.Size = new System.Drawing.Size(70, 12);
+            this.label_hist1.Size = new System.Drawing.Size(70, 14);
             this.label_hist1.TabIndex = 183;
             this.label_hist1.Text = "";
             // 
@@ -2000,249 +2011,249 @@ namespace ARESII_Data_Transfer {
             // 
             // label_hist10c
             // 
-            this.label_hist10c.Location = new System.Drawing.Point(262, 130);
+            this.label_hist10c.Location = new System.Drawing.Point(262, 148);
             this.label_hist10c.Name = "label_hist10c";
-            this.label_hist10c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist10c.Size = new System.Drawing.Size(66, 14);
             this.label_hist10c.TabIndex = 186;
             this.label_hist10c.Text = "";
             // 
             // label_hist10b
             // 
-            this.label_hist10b.Location = new System.Drawing.Point(190, 130);
+            this.label_hist10b.Location = new System.Drawing.Point(190, 148);
             this.label_hist10b.Name = "label_hist10b";
-            this.label_hist10b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist10b.Size = new System.Drawing.Size(70, 14);
             this.label_hist10b.TabIndex = 187;
             this.label_hist10b.Text = "";
             // 
             // label_hist10a
             // 
-            this.label_hist10a.Location = new System.Drawing.Point(118, 130);
+            this.label_hist10a.Location = new System.Drawing.Point(118, 148);
             this.label_hist10a.Name = "label_hist10a";
-            this.label_hist10a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist10a.Size = new System.Drawing.Size(70, 14);
             this.label_hist10a.TabIndex = 188;
             this.label_hist10a.Text = "";
             // 
             // label_hist9c
             // 
-            this.label_hist9c.Location = new System.Drawing.Point(262, 118);
+            this.label_hist9c.Location = new System.Drawing.Point(262, 134);
             this.label_hist9c.Name = "label_hist9c";
-            this.label_hist9c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist9c.Size = new System.Drawing.Size(66, 14);
             this.label_hist9c.TabIndex = 189;
             this.label_hist9c.Text = "";
             // 
             // label_hist9b
             // 
-            this.label_hist9b.Location = new System.Drawing.Point(190, 118);
+            this.label_hist9b.Location = new System.Drawing.Point(190, 134);
             this.label_hist9b.Name = "label_hist9b";
-            this.label_hist9b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist9b.Size = new System.Drawing.Size(70, 14);
             this.label_hist9b.TabIndex = 190;
             this.label_hist9b.Text = "";
             // 
             // label_hist9a
             // 
-            this.label_hist9a.Location = new System.Drawing.Point(118, 118);
+            this.label_hist9a.Location = new System.Drawing.Point(118, 134);
             this.label_hist9a.Name = "label_hist9a";
-            this.label_hist9a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist9a.Size = new System.Drawing.Size(70, 14);
             this.label_hist9a.TabIndex = 191;
             this.label_hist9a.Text = "";
             // 
             // label_hist8c
             // 
-            this.label_hist8c.Location = new System.Drawing.Point(262, 106);
+            this.label_hist8c.Location = new System.Drawing.Point(262, 120);
             this.label_hist8c.Name = "label_hist8c";
-            this.label_hist8c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist8c.Size = new System.Drawing.Size(66, 14);
             this.label_hist8c.TabIndex = 192;
             this.label_hist8c.Text = "";
             // 
             // label_hist8b
             // 
-            this.label_hist8b.Location = new System.Drawing.Point(190, 106);
+            this.label_hist8b.Location = new System.Drawing.Point(190, 120);
             this.label_hist8b.Name = "label_hist8b";
-            this.label_hist8b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist8b.Size = new System.Drawing.Size(70, 14);
             this.label_hist8b.TabIndex = 193;
             this.label_hist8b.Text = "";
             // 
             // label_hist8a
             // 
-            this.label_hist8a.Location = new System.Drawing.Point(118, 106);
+            this.label_hist8a.Location = new System.Drawing.Point(118, 120);
             this.label_hist8a.Name = "label_hist8a";
-            this.label_hist8a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist8a.Size = new System.Drawing.Size(70, 14);
             this.label_hist8a.TabIndex = 194;
             this.label_hist8a.Text = "";
             // 
             // label_hist_R9
             // 
-            this.label_hist_R9.Location = new System.Drawing.Point(4, 130);
+            this.label_hist_R9.Location = new System.Drawing.Point(4, 148);
             this.label_hist_R9.Name = "label_hist_R9";
-            this.label_hist_R9.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R9.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R9.TabIndex = 195;
             this.label_hist_R9.Text = "";
             // 
             // label_hist7c
             // 
-            this.label_hist7c.Location = new System.Drawing.Point(262, 94);
+            this.label_hist7c.Location = new System.Drawing.Point(262, 106);
             this.label_hist7c.Name = "label_hist7c";
-            this.label_hist7c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist7c.Size = new System.Drawing.Size(66, 14);
             this.label_hist7c.TabIndex = 196;
             this.label_hist7c.Text = "";
             // 
             // label_hist7b
             // 
-            this.label_hist7b.Location = new System.Drawing.Point(190, 94);
+            this.label_hist7b.Location = new System.Drawing.Point(190, 106);
             this.label_hist7b.Name = "label_hist7b";
-            this.label_hist7b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist7b.Size = new System.Drawing.Size(70, 14);
             this.label_hist7b.TabIndex = 197;
             this.label_hist7b.Text = "";
             // 
             // label_hist7a
             // 
-            this.label_hist7a.Location = new System.Drawing.Point(118, 94);
+            this.label_hist7a.Location = new System.Drawing.Point(118, 106);
             this.label_hist7a.Name = "label_hist7a";
-            this.label_hist7a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist7a.Size = new System.Drawing.Size(70, 14);
             this.label_hist7a.TabIndex = 198;
             this.label_hist7a.Text = "";
             // 
             // label_hist_R8
             // 
-            this.label_hist_R8.Location = new System.Drawing.Point(4, 118);
+            this.label_hist_R8.Location = new System.Drawing.Point(4, 134);
             this.label_hist_R8.Name = "label_hist_R8";
-            this.label_hist_R8.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R8.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R8.TabIndex = 199;
             this.label_hist_R8.Text = "";
             // 
             // label_hist6c
             // 
-            this.label_hist6c.Location = new System.Drawing.Point(262, 82);
+            this.label_hist6c.Location = new System.Drawing.Point(262, 92);
             this.label_hist6c.Name = "label_hist6c";
-            this.label_hist6c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist6c.Size = new System.Drawing.Size(66, 14);
             this.label_hist6c.TabIndex = 200;
             this.label_hist6c.Text = "";
             // 
             // label_hist6b
             // 
-            this.label_hist6b.Location = new System.Drawing.Point(190, 82);
+            this.label_hist6b.Location = new System.Drawing.Point(190, 92);
             this.label_hist6b.Name = "label_hist6b";
-            this.label_hist6b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist6b.Size = new System.Drawing.Size(70, 14);
             this.label_hist6b.TabIndex = 201;
             this.label_hist6b.Text = "";
             // 
             // label_hist6a
             // 
-            this.label_hist6a.Location = new System.Drawing.Point(118, 82);
+            this.label_hist6a.Location = new System.Drawing.Point(118, 92);
             this.label_hist6a.Name = "label_hist6a";
-            this.label_hist6a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist6a.Size = new System.Drawing.Size(70, 14);
             this.label_hist6a.TabIndex = 202;
             this.label_hist6a.Text = "";
             // 
             // label_hist5c
             // 
-            this.label_hist5c.Location = new System.Drawing.Point(262, 70);
+            this.label_hist5c.Location = new System.Drawing.Point(262, 78);
             this.label_hist5c.Name = "label_hist5c";
-            this.label_hist5c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist5c.Size = new System.Drawing.Size(66, 14);
             this.label_hist5c.TabIndex = 203;
             this.label_hist5c.Text = "";
             // 
             // label_hist5b
             // 
-            this.label_hist5b.Location = new System.Drawing.Point(190, 70);
+            this.label_hist5b.Location = new System.Drawing.Point(190, 78);
             this.label_hist5b.Name = "label_hist5b";
-            this.label_hist5b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist5b.Size = new System.Drawing.Size(70, 14);
             this.label_hist5b.TabIndex = 204;
             this.label_hist5b.Text = "";
             // 
             // label_hist5a
             // 
-            this.label_hist5a.Location = new System.Drawing.Point(118, 70);
+            this.label_hist5a.Location = new System.Drawing.Point(118, 78);
             this.label_hist5a.Name = "label_hist5a";
-            this.label_hist5a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist5a.Size = new System.Drawing.Size(70, 14);
             this.label_hist5a.TabIndex = 205;
             this.label_hist5a.Text = "";
             // 
             // label_hist_R7
             // 
-            this.label_hist_R7.Location = new System.Drawing.Point(4, 106);
+            this.label_hist_R7.Location = new System.Drawing.Point(4, 120);
             this.label_hist_R7.Name = "label_hist_R7";
-            this.label_hist_R7.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R7.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R7.TabIndex = 206;
             this.label_hist_R7.Text = "";
             // 
             // label_hist4c
             // 
-            this.label_hist4c.Location = new System.Drawing.Point(262, 58);
+            this.label_hist4c.Location = new System.Drawing.Point(262, 64);
             this.label_hist4c.Name = "label_hist4c";
-            this.label_hist4c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist4c.Size = new System.Drawing.Size(66, 14);
             this.label_hist4c.TabIndex = 207;
             this.label_hist4c.Text = "";
             // 
             // label_hist4b
             // 
-            this.label_hist4b.Location = new System.Drawing.Point(190, 58);
+            this.label_hist4b.Location = new System.Drawing.Point(190, 64);
             this.label_hist4b.Name = "label_hist4b";
-            this.label_hist4b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist4b.Size = new System.Drawing.Size(70, 14);
             this.label_hist4b.TabIndex = 208;
             this.label_hist4b.Text = "";
             // 
             // label_hist4a
             // 
-            this.label_hist4a.Location = new System.Drawing.Point(118, 58);
+            this.label_hist4a.Location = new System.Drawing.Point(118, 64);
             this.label_hist4a.Name = "label_hist4a";
-            this.label_hist4a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist4a.Size = new System.Drawing.Size(70, 14);
             this.label_hist4a.TabIndex = 209;
             this.label_hist4a.Text = "";
             // 
             // label_hist_R6
             // 
-            this.label_hist_R6.Location = new System.Drawing.Point(4, 94);
+            this.label_hist_R6.Location = new System.Drawing.Point(4, 106);
             this.label_hist_R6.Name = "label_hist_R6";
-            this.label_hist_R6.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R6.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R6.TabIndex = 210;
             this.label_hist_R6.Text = "";
             // 
             // label_hist3c
             // 
-            this.label_hist3c.Location = new System.Drawing.Point(262, 46);
+            this.label_hist3c.Location = new System.Drawing.Point(262, 50);
             this.label_hist3c.Name = "label_hist3c";
-            this.label_hist3c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist3c.Size = new System.Drawing.Size(66, 14);
             this.label_hist3c.TabIndex = 211;
             this.label_hist3c.Text = "";
             // 
             // label_hist3b
             // 
-            this.label_hist3b.Location = new System.Drawing.Point(190, 46);
+            this.label_hist3b.Location = new System.Drawing.Point(190, 50);
             this.label_hist3b.Name = "label_hist3b";
-            this.label_hist3b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist3b.Size = new System.Drawing.Size(70, 14);
             this.label_hist3b.TabIndex = 212;
             this.label_hist3b.Text = "";
             // 
             // label_hist3a
             // 
-            this.label_hist3a.Location = new System.Drawing.Point(118, 46);
+            this.label_hist3a.Location = new System.Drawing.Point(118, 50);
             this.label_hist3a.Name = "label_hist3a";
-            this.label_hist3a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist3a.Size = new System.Drawing.Size(70, 14);
             this.label_hist3a.TabIndex = 213;
             this.label_hist3a.Text = "";
             // 
             // label_hist2c
             // 
-            this.label_hist2c.Location = new System.Drawing.Point(262, 34);
+            this.label_hist2c.Location = new System.Drawing.Point(262, 36);
             this.label_hist2c.Name = "label_hist2c";
-            this.label_hist2c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist2c.Size = new System.Drawing.Size(66, 14);
             this.label_hist2c.TabIndex = 214;
             this.label_hist2c.Text = "";
             // 
             // label_hist2b
             // 
-            this.label_hist2b.Location = new System.Drawing.Point(190, 34);
+            this.label_hist2b.Location = new System.Drawing.Point(190, 36);
             this.label_hist2b.Name = "label_hist2b";
-            this.label_hist2b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist2b.Size = new System.Drawing.Size(70, 14);
             this.label_hist2b.TabIndex = 215;
             this.label_hist2b.Text = "";
             // 
             // label_hist2a
             // 
-            this.label_hist2a.Location = new System.Drawing.Point(118, 34);
+            this.label_hist2a.Location = new System.Drawing.Point(118, 36);
             this.label_hist2a.Name = "label_hist2a";
-            this.label_hist2a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist2a.Size = new System.Drawing.Size(70, 14);
             this.label_hist2a.TabIndex = 216;
             this.label_hist2a.Text = "";
             // 
@@ -2250,7 +2261,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_hist1c.Location = new System.Drawing.Point(262, 22);
             this.label_hist1c.Name = "label_hist1c";
-            this.label_hist1c.Size = new System.Drawing.Size(66, 12);
+            this.label_hist1c.Size = new System.Drawing.Size(66, 14);
             this.label_hist1c.TabIndex = 217;
             this.label_hist1c.Text = "";
             // 
@@ -2258,7 +2269,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_hist1b.Location = new System.Drawing.Point(190, 22);
             this.label_hist1b.Name = "label_hist1b";
-            this.label_hist1b.Size = new System.Drawing.Size(70, 12);
+            this.label_hist1b.Size = new System.Drawing.Size(70, 14);
             this.label_hist1b.TabIndex = 218;
             this.label_hist1b.Text = "";
             // 
@@ -2266,7 +2277,7 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_hist1a.Location = new System.Drawing.Point(118, 22);
             this.label_hist1a.Name = "label_hist1a";
-            this.label_hist1a.Size = new System.Drawing.Size(70, 12);
+            this.label_hist1a.Size = new System.Drawing.Size(70, 14);
             this.label_hist1a.TabIndex = 219;
             this.label_hist1a.Text = "";
             // 
@@ -2274,47 +2285,47 @@ namespace ARESII_Data_Transfer {
             // 
             this.label_hist_R0.Location = new System.Drawing.Point(4, 22);
             this.label_hist_R0.Name = "label_hist_R0";
-            this.label_hist_R0.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R0.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R0.TabIndex = 220;
             this.label_hist_R0.Text = "";
             // 
             // label_hist_R4
             // 
-            this.label_hist_R4.Location = new System.Drawing.Point(4, 70);
+            this.label_hist_R4.Location = new System.Drawing.Point(4, 78);
             this.label_hist_R4.Name = "label_hist_R4";
-            this.label_hist_R4.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R4.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R4.TabIndex = 221;
             this.label_hist_R4.Text = "";
             // 
             // label_hist_R3
             // 
-            this.label_hist_R3.Location = new System.Drawing.Point(4, 58);
+            this.label_hist_R3.Location = new System.Drawing.Point(4, 64);
             this.label_hist_R3.Name = "label_hist_R3";
-            this.label_hist_R3.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R3.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R3.TabIndex = 222;
             this.label_hist_R3.Text = "";
             // 
             // label_hist_R2
             // 
-            this.label_hist_R2.Location = new System.Drawing.Point(4, 46);
+            this.label_hist_R2.Location = new System.Drawing.Point(4, 50);
             this.label_hist_R2.Name = "label_hist_R2";
-            this.label_hist_R2.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R2.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R2.TabIndex = 223;
             this.label_hist_R2.Text = "";
             // 
             // label_hist_R1
             // 
-            this.label_hist_R1.Location = new System.Drawing.Point(4, 34);
+            this.label_hist_R1.Location = new System.Drawing.Point(4, 36);
             this.label_hist_R1.Name = "label_hist_R1";
-            this.label_hist_R1.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R1.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R1.TabIndex = 224;
             this.label_hist_R1.Text = "";
             // 
             // label_hist_R5
             // 
-            this.label_hist_R5.Location = new System.Drawing.Point(4, 82);
+            this.label_hist_R5.Location = new System.Drawing.Point(4, 92);
             this.label_hist_R5.Name = "label_hist_R5";
-            this.label_hist_R5.Size = new System.Drawing.Size(40, 12);
+            this.label_hist_R5.Size = new System.Drawing.Size(40, 14);
             this.label_hist_R5.TabIndex = 225;
             this.label_hist_R5.Text = "";
             // 
@@ -2761,12 +2772,11 @@ namespace ARESII_Data_Transfer {
             // 
             // graph_zone
             // 
-            this.graph_zone.Location = new System.Drawing.Point(676, 124);
+            this.graph_zone.Location = new System.Drawing.Point(0, 0);
             this.graph_zone.Name = "graph_zone";
             this.graph_zone.Size = new System.Drawing.Size(332, 240);
             this.graph_zone.TabIndex = 274;
             this.graph_zone.ScrollGrace = 0D;
-            this.graph_zone.Visible = false;
             this.graph_zone.MouseClick += new System.Windows.Forms.MouseEventHandler(this.graph_MouseClick);
             this.graph_zone.ZoomEvent += new ZedGraph.ZedGraphControl.ZoomEventHandler(this.graph_zone_ZoomEvent);
             // 
@@ -2835,9 +2845,9 @@ namespace ARESII_Data_Transfer {
             this.panel_hist_bottom.Controls.Add(this.label_hist_R5);
             this.panel_hist_bottom.Controls.Add(this.button_hist_left);
             this.panel_hist_bottom.Controls.Add(this.button_hist_right);
-            this.panel_hist_bottom.Location = new System.Drawing.Point(0, 196);
+            this.panel_hist_bottom.Location = new System.Drawing.Point(0, 176);
             this.panel_hist_bottom.Name = "panel_hist_bottom";
-            this.panel_hist_bottom.Size = new System.Drawing.Size(332, 142);
+            this.panel_hist_bottom.Size = new System.Drawing.Size(332, 162);
             this.panel_hist_bottom.TabIndex = 276;
             // 
             // panel_layer_top
@@ -2929,7 +2939,7 @@ namespace ARESII_Data_Transfer {
             this.Controls.Add(this.button_STOP);
             this.Controls.Add(this.label_gps_missing);
             this.Controls.Add(this.label0a);
-            this.Controls.Add(this.graph_zone);
+            this.Controls.Add(this.panel_Zone);
             this.Controls.Add(this.textBox5b);
             this.Controls.Add(this.label_R4b);
             this.Controls.Add(this.textBox4b);
@@ -3059,6 +3069,7 @@ namespace ARESII_Data_Transfer {
             this.panel_Layer.ResumeLayout(false);
             this.panel_VES.ResumeLayout(false);
             this.panel_Hist.ResumeLayout(false);
+            this.panel_Zone.ResumeLayout(false);
             this.panel_hist_top.ResumeLayout(false);
             this.panel_hist_bottom.ResumeLayout(false);
             this.panel_layer_top.ResumeLayout(false);
@@ -3068,6 +3079,8 @@ namespace ARESII_Data_Transfer {
             this.graph_zone.SizeChanged += new System.EventHandler(this.graph_zone_SizeChanged);
 
         }
+
+        private System.Windows.Forms.Panel panel_Zone;
 
         public bool ADC_Calibration()
         {

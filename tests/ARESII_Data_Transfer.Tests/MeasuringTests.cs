@@ -68,6 +68,40 @@ namespace ARESII_Data_Transfer.Tests
                 Click(measurement, "button_next");
                 Assert.Equal(1, Page(measurement));
                 Assert.Equal(7, Ui.Get<Form4.TmulticablePos>(measurement, "connectedMC").first_el_posX);
+
+                // on the rolled cable the last line is measured, the lines left behind are not asked for
+                for (int i = 0; i < 4; i++) Click(measurement, "button_next");
+                using (new Steps().When(() => Ui.Get<Button>(measurement, "button_next").Text == "Export", () => Click(measurement, "button_prev")))
+                {
+                    Click(measurement, "button_skip");
+                }
+                Assert.Equal("Finish", Ui.Get<Button>(measurement, "button_next").Text);
+                Assert.Equal(new[] { "wa", "dd", "pd", "wa" }, Rows(form, folder.Path, "ARR_1.bin").Select(r => r.Split('\t')[6]));
+                measurement.Close();
+            }
+        }
+
+        [Fact]
+        public void TheStopButtonAndTheBatteryAreReadFromTheInstrument()
+        {
+            using (var instrument = new Instrument())
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                instrument.StandIn.StopPushed = true;
+                Form4 measurement = At_Resistance_Test(form, folder.Path);
+                using (new Steps().When(() => Ui.Get<Button>(measurement, "button_next").Text == "Export", () => Click(measurement, "button_prev")))
+                {
+                    Click(measurement, "button_skip");
+                    Assert.Equal(new[] { "STOP button is locked!" }, dialogs.Texts);
+                    Assert.Equal(5, Page(measurement));
+
+                    instrument.StandIn.StopPushed = false;
+                    Click(measurement, "button_skip");
+                }
+                Assert.Single(dialogs.Texts);
+                Assert.Equal("Battery: 12.6 V", Ui.Get<Label>(measurement, "label_stat3").Text);
                 measurement.Close();
             }
         }
@@ -170,7 +204,7 @@ namespace ARESII_Data_Transfer.Tests
                 }
                 var file = new DataEncoding(File.ReadAllBytes(Path.Combine(folder.Path, "ARR_1.bin")), "OUT");
                 string[] lines = File.ReadAllLines(form.Save_ASCII_File_from_memory_bitmap(folder.Path, file, false, true).Replace('\\', '/'));
-                Assert.Contains(lines, l => l.StartsWith("Connected MC 0+20 electrodes") && l.EndsWith("resistances[Ohm] of 20 el. from el.No 0:  510, 520, 530, 540, 550, 560, 570, 580, 590, 600, 610, 620, 630, 640, 650, 660, 670, 680, 690, 700"));
+                Assert.Contains(lines, l => l.StartsWith("Connected MC 0+20 electrodes, layed from electrode X 1, Y 0, ") && l.EndsWith("resistances[Ohm] of 20 el. from el.No 0:  510, 520, 530, 540, 550, 560, 570, 580, 590, 600, 610, 620, 630, 640, 650, 660, 670, 680, 690, 700"));
                 measurement.Close();
             }
         }
