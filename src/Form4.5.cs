@@ -333,6 +333,8 @@ namespace ARESII_Data_Transfer
             this.panel_Info_and_Mpos.Visible = true;
             this.panel_Zone.Visible = true;
             this.panel_Layer.Visible = this.panel_VES.Visible = this.panel_Hist.Visible = true;
+            // Prev or Edit while measuring hides the history's switch
+            this.button_hist.Visible = true;
             this.label0a.Visible = true;
             if (this.graph_layer.GraphPane.XAxis.Scale.Max <= this.graph_layer.GraphPane.XAxis.Scale.Min)
             {
