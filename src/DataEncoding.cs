@@ -698,20 +698,6 @@ namespace ARESII_Data_Transfer
         }
 
         /// <summary>
-        /// Appends a copy of the newest version of a data record as its newer version, made by
-        /// the PC (kind 3), and returns the copy's offset.
-        /// </summary>
-        public int Append_Version(int offset)
-        {
-            int copy = this.length;
-            int record_length = Record_Length(offset);
-            AppendData(this.datafile, offset, record_length);
-            Write(this.datafile, copy, (ushort)((KIND_PC_COPY << 12) | record_length));
-            Write(this.datafile, offset + 4, copy);
-            return copy;
-        }
-
-        /// <summary>
         /// A new data record (kind 1) of encoded_data's set, direction, array code, positions,
         /// note and GPS fields, with no receiver measured yet; append it with AppendData and fill
         /// it with Store_MeasVal_To_DFlash_Or_Mem.

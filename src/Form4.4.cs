@@ -60,7 +60,6 @@ namespace ARESII_Data_Transfer
                     this.Show_Choice(row++, "Stacking", this.comboBox7, Enumerable.Range(1, 10).Select(i => i.ToString()).ToArray(), Math.Max(this.datafile.stacking, 1).ToString());
                     this.Show_Choice(row++, "IP windows (" + IP_WINDOW_LENGTH + " ms)", this.comboBox8, Enumerable.Range(0, 11).Select(i => i.ToString()).ToArray(), this.datafile.ip_windows_count.ToString());
                     this.Show_Choice(row++, "Measurement mode", this.comboBox9, MeasurementModes, MeasurementModes[this.datafile.measurement_mode_index_lim3]);
-                    this.Show_Input(row++, "Maximal error [%]", this.textBox9, this.datafile.error_optimization.ToString());
                     // the records' layout follows these two: fixed once data is stored
                     this.comboBox8.Enabled = this.comboBox9.Enabled = this.datafile.length <= DataEncoding.HEADER_LENGTH;
                     break;
@@ -259,7 +258,6 @@ namespace ARESII_Data_Transfer
                     }
                     this.datafile.pulse_length = int.Parse((string)this.comboBox5.SelectedItem);
                     this.datafile.stacking = int.Parse((string)this.comboBox7.SelectedItem);
-                    if (long.TryParse(this.textBox9.Text, out whole) && whole >= 0 && whole <= 100) this.datafile.error_optimization = (int)whole;
                     if (this.datafile.length <= DataEncoding.HEADER_LENGTH)
                     {
                         this.datafile.ip_windows_count = this.comboBox8.SelectedIndex;

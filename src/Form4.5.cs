@@ -208,78 +208,60 @@ namespace ARESII_Data_Transfer
                 BitConverter.GetBytes(x_mm[k]).CopyTo(request, 9 + 4 * k);
                 BitConverter.GetBytes(y_mm[k]).CopyTo(request, 61 + 4 * k);
             }
-            int offset = 0;
-            int receivers = Enumerable.Range(0, 10).Count(r => (array & (16 << r)) != 0);
-            // measured once more when a receiver's deviation is above the maximal error
-            for (int attempt = 0; attempt < 2; attempt++)
+            byte[] reply = new byte[64];
+            int size = request.Length;
+            if (!this.io_port.Transmit_Receive_repeated(ref reply, ref size, request, request.Length, 2, 10000) || reply[0] != CMD_MEASURE)
             {
-                byte[] reply = new byte[64];
-                int size = request.Length;
-                if (!this.io_port.Transmit_Receive_repeated(ref reply, ref size, request, request.Length, 2, 10000) || reply[0] != CMD_MEASURE)
-                {
-                    Error_Handler("The ARES II connection failed (#24)");
-                    return false;
-                }
-                if (reply[1] == (byte)Error_Code.ERR_STOPPED_BY_PC)
-                {
-                    this.measurement_to_be_stopped = true;
-                    return false;
-                }
-                if (Error_Check(reply[1]))
-                {
-                    return false;
-                }
-
-                Tmeas_data d = this.datafile.encoded_data;
-                int p = 2 + receivers * (17 + 4 * this.datafile.ip_windows_count);
-                if (attempt == 0)
-                {
-                    d.meas_set_No = 0;
-                    d.array_code = array;
-                    codes.CopyTo(d.x_pos, 0);
-                    for (int k = 0; k < 13; k++) d.y_pos[k] = this.datafile.fileType_Code_limited == 1 ? Methodfile.Parse_Position(this.connectedMC.first_el_posY.ToString(), Invariant) : Methodfile.POSITION_UNUSED;
-                    d.dy = this.datafile.profile0;
-                    d.dx = this.datafile.station0;
-                    double lat = BitConverter.ToDouble(reply, p), lon = BitConverter.ToDouble(reply, p + 8);
-                    bool gps = !double.IsNaN(lat) && (this.datafile.fileType_Code == 2 || this.datafile.fileType_Code == 8);
-                    d.lat = gps ? lat.ToString("0.000000", Invariant) : "";
-                    d.lon = gps ? lon.ToString("0.000000", Invariant) : "";
-                    this.datafile.encoded_data = d;
-                    offset = this.datafile.length;
-                    byte[] record = this.datafile.Encode_Data_Line();
-                    this.datafile.AppendData(record, 0, record.Length);
-                }
-                else
-                {
-                    offset = this.datafile.Append_Version(offset);
-                }
-                bool too_uncertain = false;
-                p = 2;
-                for (int order = 0; order < receivers; order++)
-                {
-                    int r = reply[p];
-                    d.u[r] = BitConverter.ToSingle(reply, p + 1);
-                    d.i[r] = BitConverter.ToSingle(reply, p + 5);
-                    d.u_out[r] = BitConverter.ToSingle(reply, p + 9);
-                    d.u_error[r] = BitConverter.ToSingle(reply, p + 13);
-                    d.r[r] = float.NaN;
-                    d.u_pot[r] = 0;
-                    for (int w = 0; w < this.datafile.ip_windows_count; w++)
-                    {
-                        d.ip[r, w] = BitConverter.ToSingle(reply, p + 17 + 4 * w);
-                        d.ip_error[r, w] = 0;
-                    }
-                    p += 17 + 4 * this.datafile.ip_windows_count;
-                    this.datafile.Store_MeasVal_To_DFlash_Or_Mem((uint)offset, (ushort)(16 << r), order, true, false);
-                    too_uncertain |= this.datafile.error_optimization > 0 && d.u_error[r] > this.datafile.error_optimization;
-                }
-                Array.Copy(this.hist_data_offsets, 0, this.hist_data_offsets, 1, this.hist_data_offsets.Length - 1);
-                this.hist_data_offsets[0] = (uint)offset;
-                if (!too_uncertain)
-                {
-                    break;
-                }
+                Error_Handler("The ARES II connection failed (#24)");
+                return false;
             }
+            if (reply[1] == (byte)Error_Code.ERR_STOPPED_BY_PC)
+            {
+                this.measurement_to_be_stopped = true;
+                return false;
+            }
+            if (Error_Check(reply[1]))
+            {
+                return false;
+            }
+
+            Tmeas_data d = this.datafile.encoded_data;
+            d.meas_set_No = 0;
+            d.array_code = array;
+            codes.CopyTo(d.x_pos, 0);
+            for (int k = 0; k < 13; k++) d.y_pos[k] = this.datafile.fileType_Code_limited == 1 ? Methodfile.Parse_Position(this.connectedMC.first_el_posY.ToString(), Invariant) : Methodfile.POSITION_UNUSED;
+            d.dy = this.datafile.profile0;
+            d.dx = this.datafile.station0;
+            int receivers = Enumerable.Range(0, 10).Count(r => (array & (16 << r)) != 0);
+            int p = 2 + receivers * (17 + 4 * this.datafile.ip_windows_count);
+            double lat = BitConverter.ToDouble(reply, p), lon = BitConverter.ToDouble(reply, p + 8);
+            bool gps = !double.IsNaN(lat) && (this.datafile.fileType_Code == 2 || this.datafile.fileType_Code == 8);
+            d.lat = gps ? lat.ToString("0.000000", Invariant) : "";
+            d.lon = gps ? lon.ToString("0.000000", Invariant) : "";
+            this.datafile.encoded_data = d;
+            int offset = this.datafile.length;
+            byte[] record = this.datafile.Encode_Data_Line();
+            this.datafile.AppendData(record, 0, record.Length);
+            p = 2;
+            for (int order = 0; order < receivers; order++)
+            {
+                int r = reply[p];
+                d.u[r] = BitConverter.ToSingle(reply, p + 1);
+                d.i[r] = BitConverter.ToSingle(reply, p + 5);
+                d.u_out[r] = BitConverter.ToSingle(reply, p + 9);
+                d.u_error[r] = BitConverter.ToSingle(reply, p + 13);
+                d.r[r] = float.NaN;
+                d.u_pot[r] = 0;
+                for (int w = 0; w < this.datafile.ip_windows_count; w++)
+                {
+                    d.ip[r, w] = BitConverter.ToSingle(reply, p + 17 + 4 * w);
+                    d.ip_error[r, w] = 0;
+                }
+                p += 17 + 4 * this.datafile.ip_windows_count;
+                this.datafile.Store_MeasVal_To_DFlash_Or_Mem((uint)offset, (ushort)(16 << r), order, true, false);
+            }
+            Array.Copy(this.hist_data_offsets, 0, this.hist_data_offsets, 1, this.hist_data_offsets.Length - 1);
+            this.hist_data_offsets[0] = (uint)offset;
             this.connectedMC.measurements_measured++;
             this.connectedMC.points_measured += receivers;
             this.Display_Meas_Results();

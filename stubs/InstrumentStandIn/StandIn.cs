@@ -36,8 +36,7 @@
 //        [ms] (ushort), IP window length [ms] (ushort), x of C1, C2, P1..P11 [mm] (13 int), y of
 //        them [mm] (13 int); 0x7FFFFFFF marks an electrode far away
 //                                                  -> per receiver of the array: the receiver,
-//        U [mV], I [mA], Uout [V], deviation [%] (0.1 + 0.01 mV of noise), IP of each window [%]
-//        (float), then the GPS
+//        U [mV], I [mA], Uout [V], deviation [%], IP of each window [%] (float), then the GPS
 //        position: latitude, longitude (double); it takes the pulse length times the stacking
 //   0x16 full-wave point: polarity, pulse [ms] (ushort), delay [ms] (ushort), sample rate [Hz]
 //        (ushort), x of C1, C2, P1, P2 [mm] (4 int, 0x7FFFFFFF far away)
@@ -551,13 +550,11 @@ namespace InstrumentStandIn
                     double distance = Math.Sqrt((x[pair[0]] - x[pair[1]]) * (x[pair[0]] - x[pair[1]]) + (y[pair[0]] - y[pair[1]]) * (y[pair[0]] - y[pair[1]]));
                     g += pair[2] / Math.Max(distance, 0.001);
                 }
-                double u = this.Resistivity * current * g / (2 * Math.PI);
                 reply.Add((byte)r);
-                reply.AddRange(BitConverter.GetBytes((float)u));
+                reply.AddRange(BitConverter.GetBytes((float)(this.Resistivity * current * g / (2 * Math.PI))));
                 reply.AddRange(BitConverter.GetBytes(current));
                 reply.AddRange(BitConverter.GetBytes(u_out));
-                // 0.01 mV of noise on the potential
-                reply.AddRange(BitConverter.GetBytes((float)(0.1 + 1 / Math.Max(Math.Abs(u), 1e-6))));
+                reply.AddRange(BitConverter.GetBytes(0.1f));
                 for (int w = 0; w < windows; w++)
                 {
                     // chargeability 10 %, decaying with a time constant of one second

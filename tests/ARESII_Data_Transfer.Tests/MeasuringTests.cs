@@ -107,33 +107,6 @@ namespace ARESII_Data_Transfer.Tests
         }
 
         [Fact]
-        public void ALineAboveTheMaximalErrorIsMeasuredOnceMore()
-        {
-            using (var instrument = new Instrument())
-            using (var folder = new TempFolder())
-            using (var form = MainWindow.Open(folder.Path))
-            using (var dialogs = new Dialogs())
-            {
-                string method = "Far\t\t;method description\n0\t\t;list of infinite electrodes\n0\n0\n\n1 channel\n;C1\tC2\tP1\tP2\tarray\n1\t4\t2\t3\twa\n1\t2\t30\t31\tdd";
-                Form4 measurement = MainWindow.Measurement(form, folder.Path, "FAR.S2D", method, "toolStripMenuItem_NewMeas_2D");
-                Ui.Get<TextBox>(measurement, "textBox8").Text = "2";
-                Ui.Get<TextBox>(measurement, "textBox9").Text = "5";
-                for (int i = 0; i < 4; i++) Click(measurement, "button_next");
-                using (new Steps().When(() => Ui.Get<Button>(measurement, "button_next").Text == "Export", () => Click(measurement, "button_prev")))
-                {
-                    Click(measurement, "button_skip");
-                }
-                // the potential of the far line is 0.03 mV: 30 % deviation
-                string[] rows = Rows(form, folder.Path, "FAR_1.bin");
-                Assert.Equal(new[] { "wa", "dd", "dd" }, rows.Select(r => r.Split('\t')[6]));
-                Assert.DoesNotContain("remeasured", rows[0]);
-                Assert.EndsWith("; remeasured", rows[1]);
-                Assert.DoesNotContain("remeasured", rows[2]);
-                measurement.Close();
-            }
-        }
-
-        [Fact]
         public void StopEndsTheLoopWithThePointsSoFarSaved()
         {
             using (var instrument = new Instrument())
