@@ -208,8 +208,10 @@ namespace ARESII_Data_Transfer
 
         private void FileTreeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            if (e.Label == null)
+            if (e.Label == null || e.Node.Parent == null)
             {
+                // the root folder keeps its name, as Rename folder refuses it
+                e.CancelEdit = true;
                 return;
             }
             string folder = this.fileexplorer.GetFullPath(e.Node);

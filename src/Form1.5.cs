@@ -275,21 +275,31 @@ namespace ARESII_Data_Transfer
         private void cntxAres_downloadThisFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             bool all = sender == this.downloadAllFilesToolStripMenuItem1 || sender == this.cntxData_downloadAllFilesToolStripMenuItem3 || sender == this.cntx_Folder_downloadAllFilesToolStripMenuItem2;
-            this.Download_Ares_Files(all ? this.ares_files.ToList() : this.listViewARES.SelectedItems.Cast<ListViewItem>().Select(i => (TFileListItem)i.Tag).ToList());
+            this.Download_Ares_Files(all ? this.ares_files.ToList() : this.Selected_Ares_Files());
+        }
+
+        /// <summary>
+        /// The files of the selected rows of the instrument's list; rows that hold a message
+        /// (the radio console's) are left out.
+        /// </summary>
+        private List<TFileListItem> Selected_Ares_Files()
+        {
+            return this.listViewARES.SelectedItems.Cast<ListViewItem>().Select(i => i.Tag).OfType<TFileListItem>().ToList();
         }
 
         private void cntxAres_deleteFilesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.listViewARES.SelectedItems.Count == 0 || this.io_port.connected == 0)
+            List<TFileListItem> files = this.Selected_Ares_Files();
+            if (files.Count == 0 || this.io_port.connected == 0)
             {
                 return;
             }
-            if (MessageBox.Show("Delete the " + this.listViewARES.SelectedItems.Count + " selected file(s) in the instrument?", "Delete", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show("Delete the " + files.Count + " selected file(s) in the instrument?", "Delete", MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
             // the numbers of the files after a deleted one move down: the highest goes first
-            foreach (TFileListItem file in this.listViewARES.SelectedItems.Cast<ListViewItem>().Select(i => (TFileListItem)i.Tag).OrderByDescending(f => f.fileNo))
+            foreach (TFileListItem file in files.OrderByDescending(f => f.fileNo))
             {
                 if (this.Instrument_Command(new byte[] { CMD_DELETE_FILE, (byte)this.connected_memory, file.fileNo }) == null)
                 {

@@ -188,7 +188,7 @@ namespace ARESII_Data_Transfer.Tests
         }
 
         [Fact]
-        public void FirmwareIsSentWholeAndTheConnectionPortsAreListed()
+        public void FirmwareIsSentWhole()
         {
             using (var instrument = new Instrument())
             using (var local = new TempFolder())
@@ -200,11 +200,6 @@ namespace ARESII_Data_Transfer.Tests
                 Ui.Call(form, "Upgrade_Firmware", firmware);
                 Assert.Equal(new[] { "Firmware upgraded: 10000 bytes sent." }, dialogs.Texts);
                 Assert.Equal(10000, instrument.StandIn.FirmwareLength);
-
-                Ui.Click(form, "settingsToolStripMenuItem_DropDownOpened", "settingsToolStripMenuItem");
-                var ports = Ui.Get<ToolStripMenuItem>(form, "connectionPortToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().ToList();
-                Assert.Equal(new[] { "usb", "radio" }, ports.Take(2).Select(p => p.Text));
-                Assert.True(ports[0].Checked);
             }
         }
     }

@@ -70,6 +70,24 @@ namespace ARESII_Data_Transfer.Tests
         }
 
         [Fact]
+        public void TheRootFolderKeepsItsName()
+        {
+            using (var folder = Prepared())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                // a click on the selected root opens its name for editing
+                TreeNode root = MainWindow.Node(form);
+                root.BeginEdit();
+                var edit = new NodeLabelEditEventArgs(root, "Renamed");
+                Ui.Call(form, "FileTreeView_AfterLabelEdit", Ui.Get<TreeView>(form, "FolderTreeView"), edit);
+                Assert.True(edit.CancelEdit);
+                Assert.True(Directory.Exists(folder.Path));
+                Assert.Empty(dialogs.Texts);
+            }
+        }
+
+        [Fact]
         public void FilesAreRenamedAndDeleted()
         {
             using (var folder = Prepared())

@@ -133,6 +133,27 @@ namespace ARESII_Data_Transfer.Tests
         }
 
         [Fact]
+        public void DownloadAndDeleteLeaveOutTheConsolesMessageRows()
+        {
+            using (var instrument = new Instrument())
+            using (var folder = new TempFolder())
+            using (var form = Radio(instrument, folder))
+            using (var dialogs = new Dialogs())
+            {
+                Ui.Click(form, "button_connect_Click", "connectToolStripMenuItem");
+                Ui.Click(form, "viewMyMACAddressToolStripMenuItem_Click", "viewMyMACAddressToolStripMenuItem");
+                var console = Ui.Get<ListView>(form, "listViewARES");
+                Assert.Contains(console.Items.Cast<ListViewItem>(), row => row.Text.EndsWith("My MAC address is: 13A20040A1B2C3"));
+                foreach (ListViewItem row in console.Items) row.Selected = true;
+
+                Ui.Get<ToolStripMenuItem>(form, "cntxAres_downloadThisFileToolStripMenuItem").PerformClick();
+                Ui.Get<ToolStripMenuItem>(form, "cntxAres_deleteThisFileToolStripMenuItem1").PerformClick();
+                Assert.Equal(new[] { "Connect to the instrument's memory first." }, dialogs.Texts);
+                Assert.False(form.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void AModemThatDoesNotAnswerOkIsReported()
         {
             using (var instrument = new Instrument())
