@@ -1060,8 +1060,8 @@ namespace ARESII_Data_Transfer
                                 }
                                 else if (datas[0].filetype == 9)
                                 {
-                                    stepsX = new float[datas[0].NumberOfElectrodesPositionsInFile];
-                                    stepsY = new float[datas[0].NumberOfElectrodesPositionsInFile];
+                                    Array.Resize(ref stepsX, SX_count + datas[0].NumberOfElectrodesPositionsInFile);
+                                    Array.Resize(ref stepsY, SY_count + datas[0].NumberOfElectrodesPositionsInFile);
 
                                     for (int i = 0; i < datas[0].NumberOfElectrodesPositionsInFile; i++)
                                     {
@@ -1670,7 +1670,7 @@ namespace ARESII_Data_Transfer
                                                 sw.Write(datas[0].resistivity_value.ToString(cultureInfo));
                                                 for (int i = 1; i < datas.Length; i++)
                                                 {
-                                                    sw.Write("\t" + datas[1].resistivity_value.ToString(cultureInfo));
+                                                    sw.Write("\t" + datas[i].resistivity_value.ToString(cultureInfo));
                                                 }
                                             }
 

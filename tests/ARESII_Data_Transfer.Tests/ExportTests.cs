@@ -15,9 +15,14 @@ namespace ARESII_Data_Transfer.Tests
         static Form2 Export(Form1 form, string folder, DataEncoding file, string name, string item, params string[] more)
         {
             string saved = form.Save_ASCII_File_from_memory_bitmap(folder, new DataEncoding(file.ToArray(), name), false, true);
+            return Export(form, item, new[] { Path.GetFileName(saved.Replace('\\', '/')) }.Concat(more).ToArray());
+        }
+
+        static Form2 Export(Form1 form, string item, params string[] names)
+        {
             Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
             Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
-            MainWindow.Files(form, new[] { Path.GetFileName(saved.Replace('\\', '/')) }.Concat(more).ToArray());
+            MainWindow.Files(form, names);
             Ui.Click(form, "Data_Export_Item_Click", item);
             return Application.OpenForms.OfType<Form2>().Last();
         }
@@ -76,6 +81,42 @@ namespace ARESII_Data_Transfer.Tests
                 // C1 (2, 0), C2 (8, 6), P1 (4, 0), P2 (6, 0): metres from electrode numbers times 2 m; the
                 // resistivity from the distances in the plane
                 Assert.Contains("2\t0\t8\t6\t4\t0\t6\t0\t46.639", lines);
+            }
+        }
+
+        [Fact]
+        public void Res3DInvJoinsTheFilesOfSeveralTimesAndPositions()
+        {
+            using (var folder = new TempFolder())
+            using (var form = MainWindow.Open(folder.Path))
+            using (var dialogs = new Dialogs())
+            {
+                // three times of one grid: each time section keeps its own resistivity
+                for (int t = 0; t < 3; t++)
+                {
+                    var file = BinaryFiles.NewFile(1);
+                    BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f * (t + 1) }, new[] { 50f });
+                    form.Save_ASCII_File_from_memory_bitmap(folder.Path, new DataEncoding(file.ToArray(), "T" + t), false, true);
+                }
+                Form2 export = Export(form, "toolStripMenuExportRes3D", "T0.3D", "T1.3D", "T2.3D");
+                Ui.Get<CheckBox>(export, "checkBox_Time_Monitoring").Checked = true;
+                export.Export(true);
+                Assert.Contains(Output(Path.Combine(folder.Path, "T0.dat")), l => l.EndsWith("\t25.133\t50.265\t75.398"));
+
+                // two files of electrode positions: the grid has the lines of both
+                for (int f = 0; f < 2; f++)
+                {
+                    var file = BinaryFiles.NewFile(8);
+                    file.fileType_Code_limited = 10;
+                    file = new DataEncoding(file.ToArray(), "TEST");
+                    for (int x = 0; x < 4; x++) BinaryFiles.AddPosition(file, x * (f + 1), 5 * f, 0);
+                    BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f }, new[] { 50f });
+                    form.Save_ASCII_File_from_memory_bitmap(folder.Path, new DataEncoding(file.ToArray(), "POS" + f), false, true);
+                }
+                export = Export(form, "toolStripMenuExportRes3D", Directory.GetFiles(folder.Path, "POS*").Select(Path.GetFileName).OrderBy(n => n).ToArray());
+                export.Export(true);
+                string[] lines = Output(Path.Combine(folder.Path, "POS0.dat"));
+                Assert.Equal(new[] { "0\t1\t2\t3\t4\t6", "y-location of grid-lines", "0\t5" }, lines.Skip(Array.IndexOf(lines, "x-location of grid-lines") + 1).Take(3));
             }
         }
 
@@ -144,11 +185,7 @@ namespace ARESII_Data_Transfer.Tests
                     BinaryFiles.AddLine(file, new[] { "1", "4", "2", "3" }, new[] { 100f + hour }, new[] { 50f });
                     form.Save_ASCII_File_from_memory_bitmap(folder.Path, file, false, true);
                 }
-                Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = null;
-                Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form);
-                MainWindow.Files(form, "T0.2D", "T1.2D");
-                Ui.Click(form, "Data_Export_Item_Click", "toolStripMenuExportRes2D");
-                Form2 export = Application.OpenForms.OfType<Form2>().Last();
+                Form2 export = Export(form, "toolStripMenuExportRes2D", "T0.2D", "T1.2D");
                 Ui.Get<CheckBox>(export, "checkBox_Time_Monitoring").Checked = true;
                 export.Export(true);
 
