@@ -1284,7 +1284,6 @@ namespace ARESII_Data_Transfer
             this.cntx_Folder_downloadAllFilesToolStripMenuItem2});
             this.contextMenuStripFolder.Name = "contextMenuStripFolder";
             this.contextMenuStripFolder.Size = new System.Drawing.Size(208, 120);
-            this.contextMenuStripFolder.Click += new System.EventHandler(this.RenameFolderToolStripMenuItem_Click);
             // 
             // cntx_Folder_createNewFolderToolStripMenuItem1
             // 
@@ -1298,6 +1297,7 @@ namespace ARESII_Data_Transfer
             this.cntx_Folder_renameThisFolderToolStripMenuItem.Name = "cntx_Folder_renameThisFolderToolStripMenuItem";
             this.cntx_Folder_renameThisFolderToolStripMenuItem.Size = new System.Drawing.Size(207, 22);
             this.cntx_Folder_renameThisFolderToolStripMenuItem.Text = "Rename";
+            this.cntx_Folder_renameThisFolderToolStripMenuItem.Click += new System.EventHandler(this.RenameFolderToolStripMenuItem_Click);
             // 
             // openLocationInExplorerToolStripMenuItem
             // 

@@ -57,6 +57,10 @@ namespace ARESII_Data_Transfer.Tests
                 Ui.Call(form, "FileTreeView_AfterLabelEdit", null, new NodeLabelEditEventArgs(created, "Renamed"));
                 Assert.True(Directory.Exists(Path.Combine(folder.Path, "Renamed")));
                 Assert.False(Directory.Exists(Path.Combine(folder.Path, "New folder")));
+                // the folder menu's Rename opens the selected name for editing
+                Ui.Get<ToolStripMenuItem>(form, "cntx_Folder_renameThisFolderToolStripMenuItem").PerformClick();
+                Assert.True(created.IsEditing);
+                created.EndEdit(true);
 
                 Ui.Get<TreeView>(form, "FolderTreeView").SelectedNode = MainWindow.Node(form, "Site");
                 dialogs.Answer = DialogResult.No;
