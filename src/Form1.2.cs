@@ -22,6 +22,7 @@ namespace ARESII_Data_Transfer
             bool open_again = false;
             if (io_port.StandAloneTestVersion == true) //standalone app, ignore below part of program for file manager including serial communication
             {
+                this.Change_Button_Enable(true);
                 return;
             }
             // open_again records that this handler opened the port. Only then is the port closed
@@ -155,6 +156,7 @@ namespace ARESII_Data_Transfer
             bool open_again = false;
             if (io_port.StandAloneTestVersion == true) //standalone app, ignore below part of program for file manager including serial communication
             {
+                this.Change_Button_Enable(true);
                 return;
             }
             if (io_port.connected == 0)
@@ -447,6 +449,7 @@ namespace ARESII_Data_Transfer
             bool open_again = false;
             if (io_port.StandAloneTestVersion == true) //standalone app, ignore below part of program for file manager including serial communication
             {
+                this.Change_Button_Enable(true);
                 return;
             }
             if (io_port.connected == 0) //if no port open and try to open
@@ -853,6 +856,7 @@ namespace ARESII_Data_Transfer
             bool open_again = false;
             if (io_port.StandAloneTestVersion == true) //standalone app, ignore below part of program for file manager including serial communication
             {
+                this.Change_Button_Enable(true);
                 return;
             }
             if (io_port.connected == 0) //if no port open and try to open

@@ -25,6 +25,11 @@ namespace ARESII_Data_Transfer.Tests
                 Ui.Click(form, "viewMyMACAddressToolStripMenuItem_Click", "viewMyMACAddressToolStripMenuItem");
                 Assert.Equal(new[] { "My MAC address is: 13A20040A1B2C3" }, dialogs.Texts);
                 Assert.Equal(0, Ui.Get<DevicePort>(form, "io_port").connected);
+
+                // the standalone version does not use the radio and leaves the window usable
+                Ui.Get<DevicePort>(form, "io_port").StandAloneTestVersion = true;
+                Ui.Click(form, "viewMyMACAddressToolStripMenuItem_Click", "viewMyMACAddressToolStripMenuItem");
+                Assert.True(Ui.Get<MenuStrip>(form, "menuStrip1").Enabled);
             }
         }
 
