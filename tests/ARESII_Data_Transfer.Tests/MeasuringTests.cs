@@ -53,6 +53,9 @@ namespace ARESII_Data_Transfer.Tests
             {
                 instrument.StandIn.CableCount = 12;
                 Form4 measurement = At_Resistance_Test(form, folder.Path);
+                // the zone graph: the 12 electrodes with two spacings (2 m) on each side
+                var zone = Ui.Get<ZedGraph.ZedGraphControl>(measurement, "graph_zone").GraphPane.XAxis.Scale;
+                Assert.Equal(new[] { -2.0, 30.0 }, new[] { zone.Min, zone.Max });
                 using (new Steps().When(() => Ui.Get<Button>(measurement, "button_next").Text == "Export", () => Click(measurement, "button_prev")))
                 {
                     Click(measurement, "button_skip");
