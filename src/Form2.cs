@@ -872,7 +872,11 @@ namespace ARESII_Data_Transfer
                                         dialog2.Title = "The file " + destFileName + "." + destFileType + " already exists, save as...";
                                         dialog2.OverwritePrompt = true;
                                         DialogResult result2 = dialog2.ShowDialog();
-                                        if (result2 != DialogResult.Yes && result2 != DialogResult.OK) return;
+                                        if (result2 != DialogResult.Yes && result2 != DialogResult.OK)
+                                        {
+                                            data.Close();
+                                            return;
+                                        }
                                         destFileName = dialog2.FileName.Replace('/', '\\');
                                         if (!destFileName.Contains("\\")) destFileName = destFileDir + "\\" + destFileName;
                                         tempDestFile = destFileName;
@@ -1930,7 +1934,7 @@ namespace ARESII_Data_Transfer
                                 }
                                 else
                                 {
-                                    measurement_dateTime1 = new DateTime(0, 0, 0, 0, 0, 0);
+                                    measurement_dateTime1 = DateTime.MinValue;
                                 }
                                 for (int i = 1; i < sourceFileList.Length; i++)
                                 {
@@ -1944,7 +1948,7 @@ namespace ARESII_Data_Transfer
                                     }
                                     else
                                     {
-                                        measurement_dateTime2 = new DateTime(0, 0, i, 0, 0, 0);
+                                        measurement_dateTime2 = DateTime.MinValue.AddDays(i);
                                     }
                                     double diff = measurement_dateTime2.Ticks - measurement_dateTime1.Ticks;
                                     diff /= 10000000;
@@ -2022,6 +2026,9 @@ namespace ARESII_Data_Transfer
                                     {
                                         MessageBox.Show("Did not found uniform step for Y coordinates of profiles");
                                         File.Delete(destFileExtLess);
+                                        data.Close();
+                                        sw.Close();
+                                        File.Delete(destFile);
                                         Close();
                                         return;
                                     }
@@ -2050,6 +2057,9 @@ namespace ARESII_Data_Transfer
                                     {
                                         MessageBox.Show("Did not found uniform step for X coordinates of profiles");
                                         File.Delete(destFileExtLess);
+                                        data.Close();
+                                        sw.Close();
+                                        File.Delete(destFile);
                                         Close();
                                         return;
                                     }
