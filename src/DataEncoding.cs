@@ -572,7 +572,7 @@ namespace ARESII_Data_Transfer
             {
                 double lat = double.Parse(d.lat, CultureInfo.InvariantCulture);
                 double lon = double.Parse(d.lon, CultureInfo.InvariantCulture);
-                int zone = utm.UTM_zone_No == 0x7fffffff ? utm.LatLon_To_zoneNo(lat, lon) : utm.UTM_zone_No;
+                int zone = utm.UTM_zone_No == int.MaxValue ? utm.LatLon_To_zoneNo(lat, lon) : utm.UTM_zone_No;
                 double[] grid = utm.LatLon_To_UTM(lat, lon, zone);
                 d.utmcoordinates = new double[] { grid[0], grid[1], zone };
             }

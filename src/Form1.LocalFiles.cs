@@ -628,7 +628,7 @@ namespace ARESII_Data_Transfer
         {
             int index = this.toolStripComboBox_zoneNo.SelectedIndex;
             // "zone auto" takes each position's zone, "UPS" the polar projection
-            DataEncoding.utm.UTM_zone_No = index == 0 ? 0x7fffffff : (index == this.toolStripComboBox_zoneNo.Items.Count - 1 ? -1 : index);
+            DataEncoding.utm.UTM_zone_No = index == 0 ? int.MaxValue : (index == this.toolStripComboBox_zoneNo.Items.Count - 1 ? -1 : index);
             ARESII_Data_Transfer.Properties.Settings.Default.zone = index;
         }
 

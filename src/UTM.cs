@@ -33,15 +33,15 @@ namespace ARESII_Data_Transfer
             6378145.0, 6378135.0, 6378137.0, 6378140.0
          };
         /// <summary>
-        /// Index into both ellipsoid tables; 0x34 (52) selects a = 6378137.0 with 1/f =
+        /// Index into both ellipsoid tables; 52 selects a = 6378137.0 with 1/f =
         /// 298.257223563.
         /// </summary>
-        public int Ellipsoid_Name_index = 0x34;
+        public int Ellipsoid_Name_index = 52;
         /// <summary>
         /// int.MaxValue acts as "no zone chosen"; passing it to the two-argument LatLon_To_UTM
         /// gives a meaningless central meridian.
         /// </summary>
-        public int UTM_zone_No = 0x7fffffff;
+        public int UTM_zone_No = int.MaxValue;
         private const double k0 = 0.9996;
         private const double k0_ups = 0.994;
         /// <summary>
@@ -54,7 +54,7 @@ namespace ARESII_Data_Transfer
             {
                 return -1.0;
             }
-            return (double) (((((zoneNo - 1) * 6) + 3) - 180));
+            return ((zoneNo - 1) * 6) + 3 - 180;
         }
 
         /// <summary>
@@ -69,57 +69,57 @@ namespace ARESII_Data_Transfer
             }
             // A longitude lying exactly on a zone edge gives an integer here, e.g. Lon = 0 gives
             // 30, so the next check moves it into the zone to its east (31).
-            int num = (int) Math.Ceiling((double) ((180.0 + Lon) / 6.0));
-            if (((num * 6) - 180) == Lon)
+            int zone = (int)Math.Ceiling((180.0 + Lon) / 6.0);
+            if (((zone * 6) - 180) == Lon)
             {
-                num++;
+                zone++;
             }
             // Southwest Norway exception: between 56 and 64 degrees north, zone 31 points within 6
             // degrees west of zone 32's central meridian (9) are moved to zone 32.
-            if (((Lat >= 56.0) && (Lat <= 64.0)) && ((num == 0x1f) && ((this.Longitude_of_Origin(0x20) - Lon) <= 6.0)))
+            if (((Lat >= 56.0) && (Lat <= 64.0)) && ((zone == 31) && ((this.Longitude_of_Origin(32) - Lon) <= 6.0)))
             {
-                num = 0x20;
+                zone = 32;
             }
             // Svalbard exception: between 72 and 84 degrees north, zones 32, 34 and 36 are not
             // used; each point goes to the odd neighbour on its side of that zone's central
             // meridian.
             if ((Lat >= 72.0) && (Lat <= 84.0))
             {
-                if (num == 0x20)
+                if (zone == 32)
                 {
-                    if ((Lon - this.Longitude_of_Origin(0x20)) < 0.0)
+                    if ((Lon - this.Longitude_of_Origin(32)) < 0.0)
                     {
-                        num = 0x1f;
+                        zone = 31;
                     }
                     else
                     {
-                        num = 0x21;
+                        zone = 33;
                     }
                 }
-                if (num == 0x22)
+                if (zone == 34)
                 {
-                    if ((Lon - this.Longitude_of_Origin(0x22)) < 0.0)
+                    if ((Lon - this.Longitude_of_Origin(34)) < 0.0)
                     {
-                        num = 0x21;
+                        zone = 33;
                     }
                     else
                     {
-                        num = 0x23;
+                        zone = 35;
                     }
                 }
-                if (num == 0x24)
+                if (zone == 36)
                 {
-                    if ((Lon - this.Longitude_of_Origin(0x24)) < 0.0)
+                    if ((Lon - this.Longitude_of_Origin(36)) < 0.0)
                     {
-                        num = 0x23;
+                        zone = 35;
                     }
                     else
                     {
-                        num = 0x25;
+                        zone = 37;
                     }
                 }
             }
-            return num;
+            return zone;
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace ARESII_Data_Transfer
         /// </summary>
         public double[] LatLon_To_UTM(double Lat, double Lon, int zoneNo)
         {
-            double latRad = (Lat * 3.1415926535897931) / 180.0;
-            double lonRad = (Lon * 3.1415926535897931) / 180.0;
+            double latRad = (Lat * Math.PI) / 180.0;
+            double lonRad = (Lon * Math.PI) / 180.0;
             double[] result = new double[] { -1.0, -1.0 };
             double semiMajor = this.ellipsoid_a[this.Ellipsoid_Name_index];
             double flattening = 1.0 / this.ellipsoid__f[this.Ellipsoid_Name_index];
@@ -149,7 +149,7 @@ namespace ARESII_Data_Transfer
                 // Polar scale term computed from the ellipsoid only; it is combined with the 0.994
                 // scale factor in the next line.
                 double polarScale = ((2.0 * semiMajor) / Math.Pow(1.0 - eccSquared, 0.5)) * Math.Pow((1.0 - ecc) / (1.0 + ecc), ecc / 2.0);
-                double rho = ((k0_ups * polarScale) * Math.Pow((1.0 + (ecc * sinLat)) / (1.0 - (ecc * sinLat)), ecc / 2.0)) * Math.Tan((3.1415926535897931 / 4.0) - (latRad / 2.0));
+                double rho = ((k0_ups * polarScale) * Math.Pow((1.0 + (ecc * sinLat)) / (1.0 - (ecc * sinLat)), ecc / 2.0)) * Math.Tan((Math.PI / 4.0) - (latRad / 2.0));
                 if (Lat > 0.0)
                 {
                     // Both poles use a 2,000,000 m false origin; only the sign of the cos term
@@ -165,7 +165,7 @@ namespace ARESII_Data_Transfer
             }
             // From here on lonRad is the offset from the zone's central meridian, which the series
             // below are expanded in.
-            lonRad -= ((this.Longitude_of_Origin(zoneNo) * 3.1415926535897931) / 180.0);
+            lonRad -= ((this.Longitude_of_Origin(zoneNo) * Math.PI) / 180.0);
             double ep2 = eccSquared / (1.0 - eccSquared);
             double ep4 = ep2 * ep2;
             double ep6 = ep4 * ep2;
