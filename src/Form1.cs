@@ -38,7 +38,7 @@ namespace ARESII_Data_Transfer
             // Buffers shorter than 724 bytes have no record area and are skipped without a
             // message, so the method returns an empty string. Records always start at offset 724,
             // which is why each set's record scan begins there.
-            if (data_file.length >= 724)
+            if (data_file.length >= DataEncoding.HEADER_LENGTH)
             {
                 // File type codes below 70 are measured data sets and each produces a text table.
                 // Codes from 70 up are treated as method definitions and are written in the method
@@ -53,7 +53,7 @@ namespace ARESII_Data_Transfer
                         // set's data scan stopped. Every set after the first depends on this. The
                         // loop also ends early once start_index passes the buffer length, even
                         // when measurements_count has not been reached.
-                        for (int meas_set = 0, start_index = 724; meas_set < data_file.measurements_count && start_index <= data_file.length; meas_set++)
+                        for (int meas_set = 0, start_index = DataEncoding.HEADER_LENGTH; meas_set < data_file.measurements_count && start_index <= data_file.length; meas_set++)
                         {
                             // length is the running track distance along the UTM positions for
                             // this set's file. It starts again from zero for every set.
@@ -637,7 +637,7 @@ namespace ARESII_Data_Transfer
                                         max = -1;
                                         for (int i = 0; i < 10; i++)
                                         {
-                                            if ((data_file.encoded_data.measured_order[i] != 255) && (data_file.encoded_data.measured_order[i] > max))
+                                            if ((data_file.encoded_data.measured_order[i] != DataEncoding.ORDER_NOT_MEASURED) && (data_file.encoded_data.measured_order[i] > max))
                                             {
                                                 max = (int)data_file.encoded_data.measured_order[i];
                                             }
@@ -651,7 +651,7 @@ namespace ARESII_Data_Transfer
                                         // only the 255 pass runs.
                                         do
                                         {
-                                            if (order > max) order = 255;
+                                            if (order > max) order = DataEncoding.ORDER_NOT_MEASURED;
 
                                             for (int i = 0; i < 10; i++)
                                             {
@@ -698,7 +698,7 @@ namespace ARESII_Data_Transfer
                                                 }
                                             }
                                         }
-                                        while (order++ != 255);
+                                        while (order++ != DataEncoding.ORDER_NOT_MEASURED);
                                     }
 
                                     // This is the same ordered row output as above, with x and y
@@ -708,7 +708,7 @@ namespace ARESII_Data_Transfer
                                         max = -1;
                                         for (int i = 0; i < 10; i++)
                                         {
-                                            if ((data_file.encoded_data.measured_order[i] != 255) && (data_file.encoded_data.measured_order[i] > max))
+                                            if ((data_file.encoded_data.measured_order[i] != DataEncoding.ORDER_NOT_MEASURED) && (data_file.encoded_data.measured_order[i] > max))
                                             {
                                                 max = (int)data_file.encoded_data.measured_order[i];
                                             }
@@ -716,7 +716,7 @@ namespace ARESII_Data_Transfer
                                         order = 0;
                                         do
                                         {
-                                            if (order > max) order = 255;
+                                            if (order > max) order = DataEncoding.ORDER_NOT_MEASURED;
 
                                             for (int i = 0; i < 10; i++)
                                             {
@@ -752,7 +752,7 @@ namespace ARESII_Data_Transfer
                                                 }
                                             }
                                         }
-                                        while (order++ != 255);
+                                        while (order++ != DataEncoding.ORDER_NOT_MEASURED);
                                     }
 
                                     // The 3D and GPS MULTI types write channels in index order and

@@ -16,7 +16,7 @@ namespace ARESII_Data_Transfer
             if (editing_mode && ((ZedGraphControl)sender).GraphPane.FindNearestPoint(new PointF(e.X, e.Y), out nearestCurve, out pointIndex))
             {
                 point_to_be_deleted.any_is_selected = true;
-                if (sender == (object)graph_zone)
+                if (sender == graph_zone)
                 {
                     if (nearestCurve.Label.Text != "nonmeasured")
                     {
@@ -115,7 +115,7 @@ namespace ARESII_Data_Transfer
                 {
                     if ((datafile.encoded_data.array_code & (16 << receiver)) != 0
                         && lastOrder <= datafile.encoded_data.measured_order[receiver]
-                        && datafile.encoded_data.measured_order[receiver] != 255u)
+                        && datafile.encoded_data.measured_order[receiver] != DataEncoding.ORDER_NOT_MEASURED)
                     {
                         point_to_be_deleted.receiver_No = receiver;
                         point_to_be_deleted.array = (ushort)(16 << receiver);
@@ -126,7 +126,7 @@ namespace ARESII_Data_Transfer
                 return;
             }
             point_to_be_deleted.any_is_selected = false;
-            point_to_be_deleted.array = 65535;
+            point_to_be_deleted.array = ushort.MaxValue;
         }
 
         private unsafe void Delete_Measured_Data()
@@ -142,7 +142,7 @@ namespace ARESII_Data_Transfer
                     uint offset = (uint)point_to_be_deleted.datafile_offset;
                     uint nextOffset;
                     ushort measuredArrays;
-                    FindMeasPoints(ref offset, out nextOffset, 254, out measuredArrays);
+                    FindMeasPoints(ref offset, out nextOffset, DataEncoding.ORDER_DELETED, out measuredArrays);
                     if (offset == point_to_be_deleted.datafile_offset)
                     {
                         for (int receiver = 0; receiver < 10; receiver++)
@@ -180,7 +180,7 @@ namespace ARESII_Data_Transfer
                     }
 
                     offset = (uint)newOffset;
-                    FindMeasPoints(ref offset, out nextOffset, 254, out measuredArrays);
+                    FindMeasPoints(ref offset, out nextOffset, DataEncoding.ORDER_DELETED, out measuredArrays);
                     if ((int)offset == newOffset)
                     {
                         for (int receiver = 0; receiver < 10; receiver++)
@@ -308,14 +308,14 @@ namespace ARESII_Data_Transfer
             uint[] electrodes = methodfile.get_electrode_positions(line_number);
             for (int k = 0; k < 13; k++)
             {
-                if (electrodes[k] == 0xFFFFFFFEu)
+                if (electrodes[k] == Methodfile.POSITION_UNUSED)
                 {
                     ves_el_used[k] = false;
                 }
                 else
                 {
                     ves_el_used[k] = true;
-                    if (electrodes[k] == uint.MaxValue)
+                    if (electrodes[k] == Methodfile.POSITION_TO_ENTER)
                     {
                         ves_el_colours[k] = "";
                         ves_el_positions[k] = double.NaN;
@@ -365,7 +365,7 @@ namespace ARESII_Data_Transfer
         {
             float sizeX = (float)(300f / (float)(graph_zone.GraphPane.XAxis.Scale.Max - graph_zone.GraphPane.XAxis.Scale.Min) * datafile.el_dist_x * 0.7);
             float symbolSize = (float)Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
-            symbolSize = (float)Math.Max(symbolSize, 3f);
+            symbolSize = Math.Max(symbolSize, 3f);
             foreach (LineItem curve in graph_zone.GraphPane.CurveList)
             {
                 if (curve.Label.Text != "Edit")
@@ -381,7 +381,7 @@ namespace ARESII_Data_Transfer
 
         private void button_size_Click(object sender, EventArgs e)
         {
-            if (sender == (object)button_hist_size)
+            if (sender == button_hist_size)
             {
                 if (panel_Hist.Size.Height < 600)
                 {
@@ -405,7 +405,7 @@ namespace ARESII_Data_Transfer
                     button_STOP.Location = new Point(338, 324);
                 }
             }
-            if (sender == (object)button_layer_size)
+            if (sender == button_layer_size)
             {
                 if (panel_Layer.Size.Height < 600)
                 {
@@ -430,7 +430,7 @@ namespace ARESII_Data_Transfer
                     button_STOP.Location = new Point(338, 324);
                 }
             }
-            if (sender == (object)button_ves_size)
+            if (sender == button_ves_size)
             {
                 if (panel_VES.Size.Height < 600)
                 {
@@ -458,7 +458,7 @@ namespace ARESII_Data_Transfer
         {
             float sizeX = (float)(300f / (float)(graph_zone.GraphPane.XAxis.Scale.Max - graph_zone.GraphPane.XAxis.Scale.Min) * datafile.el_dist_x * 0.7);
             float symbolSize = (float)Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
-            symbolSize = (float)Math.Max(symbolSize, 3f);
+            symbolSize = Math.Max(symbolSize, 3f);
             foreach (LineItem curve in graph_zone.GraphPane.CurveList)
             {
                 if (curve.Label.Text != "Edit")

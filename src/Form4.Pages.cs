@@ -1314,7 +1314,7 @@ namespace ARESII_Data_Transfer
             // datafile.length. A record is counted once, and only when its remeasured flag is
             // clear. It always returns true. All four outputs stay zero when the data ends at or
             // before offset 724.
-            int e = 0, length_of_line = 0, p = 724; int p_d;
+            int e = 0, length_of_line = 0, p = DataEncoding.HEADER_LENGTH; int p_d;
             CultureInfo format = CultureInfo.CreateSpecificCulture("en-US");
             measurements_total = 0;
             measurements_remain = 0;
