@@ -272,7 +272,7 @@ namespace ARESII_Data_Transfer
             }
             this.C1_pos_x = x[0]; this.C2_pos_x = x[1]; this.P1_pos_x = x[2]; this.P2_pos_x = x[3];
             this.C1_pos_y = y[0]; this.C2_pos_y = y[1]; this.P1_pos_y = y[2]; this.P2_pos_y = y[3];
-            bool[] b2 = new bool[4];
+            bool[] in_B2 = new bool[4];
             float[] z = new float[4];
             if (this.filetype == 5 || this.filetype == 6)
             {
@@ -281,13 +281,13 @@ namespace ARESII_Data_Transfer
                 int in_borehole = this.el_dist_z != 0 ? (int)Math.Round(this.borehole_depth / this.el_dist_z) : 0;
                 for (int k = 0; k < 4; k++)
                 {
-                    b2[k] = x[k] > in_borehole;
-                    z[k] = b2[k] && this.filetype == 5 ? x[k] - in_borehole : x[k];
-                    if (b2[k] && this.filetype == 6) x[k] -= in_borehole;
+                    in_B2[k] = x[k] > in_borehole;
+                    z[k] = in_B2[k] && this.filetype == 5 ? x[k] - in_borehole : x[k];
+                    if (in_B2[k] && this.filetype == 6) x[k] -= in_borehole;
                 }
                 this.C1_pos_x = x[0]; this.C2_pos_x = x[1]; this.P1_pos_x = x[2]; this.P2_pos_x = x[3];
             }
-            this.C1_pos_B2 = b2[0]; this.C2_pos_B2 = b2[1]; this.P1_pos_B2 = b2[2]; this.P2_pos_B2 = b2[3];
+            this.C1_pos_B2 = in_B2[0]; this.C2_pos_B2 = in_B2[1]; this.P1_pos_B2 = in_B2[2]; this.P2_pos_B2 = in_B2[3];
             this.C1_pos_z = z[0]; this.C2_pos_z = z[1]; this.P1_pos_z = z[2]; this.P2_pos_z = z[3];
             this.el_is_inf = x.Select(float.IsNaN).ToArray();
             this.el_pos = x.Where(v => !float.IsNaN(v)).OrderBy(v => v).Concat(new float[4]).Take(4).ToArray();

@@ -738,12 +738,12 @@ namespace ARESII_Data_Transfer
                                 this.datafile.encoded_resistances.el_offset = this.el_test_beginning;
                                 // The resistances are stored in blocks of up to 100 electrodes.
                                 // Example: count 250 with offset 200 gives el_count 50.
-                                int i1 = 100;
-                                if (this.el_test_beginning + i1 > connectedMC.count)
+                                int el_count = 100;
+                                if (this.el_test_beginning + el_count > connectedMC.count)
                                 {
-                                    i1 = connectedMC.count - this.el_test_beginning;
+                                    el_count = connectedMC.count - this.el_test_beginning;
                                 }
-                                this.datafile.encoded_resistances.el_count = i1;
+                                this.datafile.encoded_resistances.el_count = el_count;
                                 this.datafile.encoded_resistances.first_el_posX = (int)connectedMC.first_el_posX;
                                 this.datafile.encoded_resistances.first_el_posY = (int)connectedMC.first_el_posY;
                                 this.datafile.encoded_resistances.first_el_posB = (int)connectedMC.first_el_posB;
@@ -759,7 +759,7 @@ namespace ARESII_Data_Transfer
                                 // All 13 slots are set to ushort.MaxValue, with 13 matching zero
                                 // bytes. This disconnects every electrode before the next block or
                                 // the next page.
-                                ushort[] array = new ushort[]
+                                ushort[] all_off = new ushort[]
                                 {
                                     ushort.MaxValue,
                                     ushort.MaxValue,
@@ -775,11 +775,11 @@ namespace ARESII_Data_Transfer
                                     ushort.MaxValue,
                                     ushort.MaxValue
                                 };
-                                byte[] array2 = new byte[13];
+                                byte[] all_off_states = new byte[13];
                                 this.button_next.Visible = false;
                                 this.button_prev.Visible = false;
                                 this.label0.Text = "Disconnecting electrodes...";
-                                if (!this.Switch_electrodes_for_res_test(array, array2))
+                                if (!this.Switch_electrodes_for_res_test(all_off, all_off_states))
                                 {
                                     return;
                                 }
@@ -939,13 +939,13 @@ namespace ARESII_Data_Transfer
                             this.measurement_to_be_stopped = true;
                             label0.Visible = false;
                             label0a.Visible = false;
-                            int i2;
-                            for (i2 = 0; i2 < 10; i2++)
+                            int row;
+                            for (row = 0; row < 10; row++)
                             {
-                                labels_val_rec_label[i2].Visible = false;
-                                labels_val_column_1[i2].Visible = false;
-                                labels_val_column_2[i2].Visible = false;
-                                labels_val_column_3[i2].Visible = false;
+                                labels_val_rec_label[row].Visible = false;
+                                labels_val_column_1[row].Visible = false;
+                                labels_val_column_2[row].Visible = false;
+                                labels_val_column_3[row].Visible = false;
                             }
                             label_Current_1ch.Visible = false;
                             label_AppRes_1ch.Visible = true;
