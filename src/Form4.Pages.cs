@@ -1314,7 +1314,7 @@ namespace ARESII_Data_Transfer
             // datafile.length. A record is counted once, and only when its remeasured flag is
             // clear. It always returns true. All four outputs stay zero when the data ends at or
             // before offset 724.
-            int e = 0, length_of_line = 0, p = DataEncoding.HEADER_LENGTH; int p_d;
+            int serie = 0, length_of_line = 0, p = DataEncoding.HEADER_LENGTH; int serie_count;
             CultureInfo format = CultureInfo.CreateSpecificCulture("en-US");
             measurements_total = 0;
             measurements_remain = 0;
@@ -1323,29 +1323,29 @@ namespace ARESII_Data_Transfer
 
             while (p < this.datafile.length) //data length
             {               
-                // e goes into the decoder as an index within the current record. It is 0 for the
+                // serie goes into the decoder as an index within the current record. It is 0 for the
                 // record's first decode, and grows by one each time that decode reports the record
                 // as remeasured.
-                int dl = datafile.DecodeNextDataLine(p, out p_d, format, e, true, true);
+                int decoded_length = datafile.DecodeNextDataLine(p, out serie_count, format, serie, true, true);
 
-                // The length from the first decode (e == 0) is the record's length on disk. Later
+                // The length from the first decode (serie == 0) is the record's length on disk. Later
                 // decodes of the same record return other values, so only this first one moves p
                 // on to the next record.
-                if (e == 0)
+                if (serie == 0)
                 {
-                    length_of_line = dl;
+                    length_of_line = decoded_length;
                 }
                 // A zero length on the first decode ends the scan, which stops an endless loop on
                 // a blank record. A zero length after one or more remeasured decodes means that
                 // record has no more entries, so the scan skips the whole record.
-                if (dl == 0)
+                if (decoded_length == 0)
                 {
-                    if (e == 0)
+                    if (serie == 0)
                     {
                         break;
                     }
                     p += length_of_line;
-                    e = 0;
+                    serie = 0;
                 }
                 else
                 {
@@ -1358,13 +1358,13 @@ namespace ARESII_Data_Transfer
 
                     if (datafile.encoded_data.remeasured == true)
                     {
-                        e++;
+                        serie++;
                     }
                     else
                     {
                         // The Slovak comment says this lets the scan jump to the next row.
                         p += length_of_line; //aby som vedel skocit na dalsiu radu
-                        e = 0;
+                        serie = 0;
                         measurements_total++;
                         points_total += datafile.encoded_data.receivers_count;
 

@@ -13,7 +13,7 @@ namespace ARESII_Data_Transfer
         /// Inverse flattening (1/f) per ellipsoid; entry i pairs with ellipsoid_a[i], so both
         /// arrays must keep the same length and order.
         /// </summary>
-        private double[] ellipsoid__f = new double[] { 
+        private double[] ellipsoid_inverse_f = new double[] { 
             299.3249646, 298.249997276158, 298.25, 298.257, 299.1528128, 299.1528128, 299.1528, 294.260676369265, 294.978698213898, 294.978697164675, 
             293.465, 293.466307655636, 293.465, 293.4663077, 293.466021293627, 293.466, 300.0, 300.8017, 300.8017, 300.8017255, 
             300.8017, 300.801698010257, 300.801695730853, 300.8017, 300.801694777354, 300.801700097124, 300.80170120309, 300.815895223234, 300.8017, 298.3, 
@@ -22,7 +22,7 @@ namespace ARESII_Data_Transfer
             298.25, 298.259999775532, 298.257223563, 298.257
          };
         /// <summary>
-        /// Semi-major axis in metres per ellipsoid, indexed in step with ellipsoid__f.
+        /// Semi-major axis in metres per ellipsoid, indexed in step with ellipsoid_inverse_f.
         /// </summary>
         private double[] ellipsoid_a = new double[] { 
             6377563.396, 6378160.0, 6378160.0, 6378135.0, 6377397.155, 6377483.865, 6377492.0176, 6378293.64520876, 6378206.4, 6378450.0475489, 
@@ -132,7 +132,7 @@ namespace ARESII_Data_Transfer
             double lonRad = (Lon * Math.PI) / 180.0;
             double[] result = new double[] { -1.0, -1.0 };
             double semiMajor = this.ellipsoid_a[this.Ellipsoid_Name_index];
-            double flattening = 1.0 / this.ellipsoid__f[this.Ellipsoid_Name_index];
+            double flattening = 1.0 / this.ellipsoid_inverse_f[this.Ellipsoid_Name_index];
             double eccSquared = flattening * (2.0 - flattening);
             double cosLat = Math.Cos(latRad);
             double sinLat = Math.Sin(latRad);
