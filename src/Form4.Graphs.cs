@@ -364,7 +364,7 @@ namespace ARESII_Data_Transfer
         private void graph_zone_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
             float sizeX = (float)(300f / (float)(graph_zone.GraphPane.XAxis.Scale.Max - graph_zone.GraphPane.XAxis.Scale.Min) * datafile.el_dist_x * 0.7);
-            float symbolSize = (float)Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
+            float symbolSize = Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
             symbolSize = Math.Max(symbolSize, 3f);
             foreach (LineItem curve in graph_zone.GraphPane.CurveList)
             {
@@ -457,7 +457,7 @@ namespace ARESII_Data_Transfer
         private void graph_zone_SizeChanged(object sender, EventArgs e)
         {
             float sizeX = (float)(300f / (float)(graph_zone.GraphPane.XAxis.Scale.Max - graph_zone.GraphPane.XAxis.Scale.Min) * datafile.el_dist_x * 0.7);
-            float symbolSize = (float)Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
+            float symbolSize = Math.Min((float)(300f / (float)(graph_zone.GraphPane.YAxis.Scale.Max - graph_zone.GraphPane.YAxis.Scale.Min) * datafile.el_dist_x / 2.0 * 0.7), sizeX);
             symbolSize = Math.Max(symbolSize, 3f);
             foreach (LineItem curve in graph_zone.GraphPane.CurveList)
             {
