@@ -1649,7 +1649,7 @@ namespace ARESII_Data_Transfer {
             this.button_ip_left.TabIndex = 141;
             this.button_ip_left.Text = "<";
             this.button_ip_left.UseVisualStyleBackColor = true;
-            this.button_ip_left.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_ip_left.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_ip_right
             // 
@@ -1659,7 +1659,7 @@ namespace ARESII_Data_Transfer {
             this.button_ip_right.TabIndex = 142;
             this.button_ip_right.Text = ">";
             this.button_ip_right.UseVisualStyleBackColor = true;
-            this.button_ip_right.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_ip_right.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // label_ip_r9
             // 
@@ -2007,7 +2007,7 @@ namespace ARESII_Data_Transfer {
             this.button_hist.TabIndex = 185;
             this.button_hist.Text = "->History-graph";
             this.button_hist.UseVisualStyleBackColor = true;
-            this.button_hist.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_hist.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // label_hist10c
             // 
@@ -2470,7 +2470,7 @@ namespace ARESII_Data_Transfer {
             this.button_layer_up.TabIndex = 242;
             this.button_layer_up.Text = "Up";
             this.button_layer_up.UseVisualStyleBackColor = true;
-            this.button_layer_up.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_layer_up.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_layer_down
             // 
@@ -2480,7 +2480,7 @@ namespace ARESII_Data_Transfer {
             this.button_layer_down.TabIndex = 243;
             this.button_layer_down.Text = "Down";
             this.button_layer_down.UseVisualStyleBackColor = true;
-            this.button_layer_down.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_layer_down.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_VES_left
             // 
@@ -2490,7 +2490,7 @@ namespace ARESII_Data_Transfer {
             this.button_VES_left.TabIndex = 244;
             this.button_VES_left.Text = "<";
             this.button_VES_left.UseVisualStyleBackColor = true;
-            this.button_VES_left.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_VES_left.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_VES_right
             // 
@@ -2500,7 +2500,7 @@ namespace ARESII_Data_Transfer {
             this.button_VES_right.TabIndex = 245;
             this.button_VES_right.Text = ">";
             this.button_VES_right.UseVisualStyleBackColor = true;
-            this.button_VES_right.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_VES_right.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_hist_left
             // 
@@ -2510,7 +2510,7 @@ namespace ARESII_Data_Transfer {
             this.button_hist_left.TabIndex = 246;
             this.button_hist_left.Text = "<";
             this.button_hist_left.UseVisualStyleBackColor = true;
-            this.button_hist_left.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_hist_left.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_hist_right
             // 
@@ -2520,7 +2520,7 @@ namespace ARESII_Data_Transfer {
             this.button_hist_right.TabIndex = 247;
             this.button_hist_right.Text = ">";
             this.button_hist_right.UseVisualStyleBackColor = true;
-            this.button_hist_right.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_hist_right.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // textBox4a
             // 
@@ -2558,7 +2558,7 @@ namespace ARESII_Data_Transfer {
             this.button_left4.Text = "<";
             this.button_left4.UseVisualStyleBackColor = true;
             this.button_left4.Visible = false;
-            this.button_left4.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_left4.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_right4
             // 
@@ -2569,7 +2569,7 @@ namespace ARESII_Data_Transfer {
             this.button_right4.Text = ">";
             this.button_right4.UseVisualStyleBackColor = true;
             this.button_right4.Visible = false;
-            this.button_right4.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_right4.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_right3
             // 
@@ -2580,7 +2580,7 @@ namespace ARESII_Data_Transfer {
             this.button_right3.Text = ">";
             this.button_right3.UseVisualStyleBackColor = true;
             this.button_right3.Visible = false;
-            this.button_right3.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_right3.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_left3
             // 
@@ -2591,7 +2591,7 @@ namespace ARESII_Data_Transfer {
             this.button_left3.Text = "<";
             this.button_left3.UseVisualStyleBackColor = true;
             this.button_left3.Visible = false;
-            this.button_left3.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_left3.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // textBox2b
             // 
@@ -2710,7 +2710,7 @@ namespace ARESII_Data_Transfer {
             this.button_up.Text = "Line up";
             this.button_up.UseVisualStyleBackColor = true;
             this.button_up.Visible = false;
-            this.button_up.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_up.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_down
             // 
@@ -2721,7 +2721,7 @@ namespace ARESII_Data_Transfer {
             this.button_down.Text = "Line down";
             this.button_down.UseVisualStyleBackColor = true;
             this.button_down.Visible = false;
-            this.button_down.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_down.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // button_X
             // 
@@ -2732,7 +2732,7 @@ namespace ARESII_Data_Transfer {
             this.button_X.Text = "Direction";
             this.button_X.UseVisualStyleBackColor = true;
             this.button_X.Visible = false;
-            this.button_X.Click += new System.EventHandler(this.Button_Arrows__And_Hist_Click);
+            this.button_X.Click += new System.EventHandler(this.Button_Arrows_And_Hist_Click);
             // 
             // label_R3b
             // 

@@ -9,7 +9,7 @@ namespace ARESII_Data_Transfer
 {
     public partial class Form4 : Form
     {
-        private void Button_Arrows__And_Hist_Click(object sender, System.EventArgs e)
+        private void Button_Arrows_And_Hist_Click(object sender, System.EventArgs e)
         {
             form4_closing = false;
 

@@ -67,7 +67,7 @@ namespace ARESII_Data_Transfer.Tests
                 Assert.False(Ui.Get<TextBox>(measurement, "textBox5").Visible);
                 Assert.Equal(25, new DataEncoding(Ui.Get<DataEncoding>(measurement, "datafile").ToArray(), "").station0);
 
-                Ui.Click(measurement, "Button_Arrows__And_Hist_Click", "button_down");
+                Ui.Click(measurement, "Button_Arrows_And_Hist_Click", "button_down");
                 Assert.Equal("-6", Ui.Get<TextBox>(measurement, "textBox1").Text);
                 measurement.Close();
             }
