@@ -95,7 +95,7 @@ namespace ARESII_Data_Transfer
         private bool Line_Positions(int line, int[] x_mm, int[] y_mm, uint[] codes)
         {
             uint[] method = this.methodfile.get_electrode_positions(line);
-            bool metres = this.datafile.fileType_Code_limited == 2 || this.datafile.fileType_Code_limited == 8;
+            bool metres = this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_UDS_3D_set || this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set;
             long first = this.connectedMC.first_el_posX;
             for (int k = 0; k < 13; k++)
             {
@@ -106,7 +106,7 @@ namespace ARESII_Data_Transfer
                     codes[k] = Methodfile.POSITION_UNUSED;
                     continue;
                 }
-                double value = method[k] == Methodfile.POSITION_TO_ENTER || this.datafile.fileType_Code == 2 ? this.ves_el_positions[k] : Methodfile.Position_Metres(method[k]);
+                double value = method[k] == Methodfile.POSITION_TO_ENTER || this.datafile.fileType_Code == (int)File_Type.type_VES ? this.ves_el_positions[k] : Methodfile.Position_Metres(method[k]);
                 if (double.IsNaN(value))
                 {
                     return false;
@@ -135,7 +135,7 @@ namespace ARESII_Data_Transfer
             int code = this.methodfile.get_data_line_array(line);
             if ((code & 0x3FF0) == 0)
             {
-                int channel = this.datafile.fileType_Code == 2 ? this.methodfile_channel(line) : 0;
+                int channel = this.datafile.fileType_Code == (int)File_Type.type_VES ? this.methodfile_channel(line) : 0;
                 code |= 16 << channel;
             }
             return (ushort)code;
@@ -229,13 +229,13 @@ namespace ARESII_Data_Transfer
             d.meas_set_No = 0;
             d.array_code = array;
             codes.CopyTo(d.x_pos, 0);
-            for (int k = 0; k < 13; k++) d.y_pos[k] = this.datafile.fileType_Code_limited == 1 ? Methodfile.Parse_Position(this.connectedMC.first_el_posY.ToString(), Invariant) : Methodfile.POSITION_UNUSED;
+            for (int k = 0; k < 13; k++) d.y_pos[k] = this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_UDS_2D_set ? Methodfile.Parse_Position(this.connectedMC.first_el_posY.ToString(), Invariant) : Methodfile.POSITION_UNUSED;
             d.dy = this.datafile.profile0;
             d.dx = this.datafile.station0;
             int receivers = Enumerable.Range(0, 10).Count(r => (array & (16 << r)) != 0);
             int p = 2 + receivers * (17 + 4 * this.datafile.ip_windows_count);
             double lat = BitConverter.ToDouble(reply, p), lon = BitConverter.ToDouble(reply, p + 8);
-            bool gps = !double.IsNaN(lat) && (this.datafile.fileType_Code == 2 || this.datafile.fileType_Code == 8);
+            bool gps = !double.IsNaN(lat) && (this.datafile.fileType_Code == (int)File_Type.type_VES || this.datafile.fileType_Code == (int)File_Type.type_GPS);
             d.lat = gps ? lat.ToString("0.000000", Invariant) : "";
             d.lon = gps ? lon.ToString("0.000000", Invariant) : "";
             this.datafile.encoded_data = d;
@@ -622,7 +622,7 @@ namespace ARESII_Data_Transfer
         /// </summary>
         private double Metres(uint code)
         {
-            bool metres = this.datafile.fileType_Code_limited == 2 || this.datafile.fileType_Code_limited == 8;
+            bool metres = this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_UDS_3D_set || this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set;
             return Methodfile.Position_Metres(code) * (metres ? 1.0 : this.datafile.el_dist_x);
         }
 

@@ -169,7 +169,7 @@ namespace ARESII_Data_Transfer
                 case 10:
                     this.label0.Text = "Ready to measure";
                     this.GetStatus();
-                    this.label_gps_missing.Visible = this.button_skip.Visible = this.datafile.fileType_Code_limited == 8;
+                    this.label_gps_missing.Visible = this.button_skip.Visible = this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set;
                     break;
 
                 case 11:

@@ -255,7 +255,7 @@ namespace ARESII_Data_Transfer
                         case 10:
                             // For type 8 (limited code), Skip on page 10 only redraws the page and
                             // does not move on.
-                            if (datafile.fileType_Code_limited == 8)
+                            if (datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set)
                             {
                                 Redraw_page();
                                 return;
@@ -363,7 +363,7 @@ namespace ARESII_Data_Transfer
                             // code 2 or by .dat for other codes.
                             string exported_dat_filename = str_date_aux.Substring(0, str_date_aux.LastIndexOf('.'));
                             int format;
-                            if (this.datafile.fileType_Code == 2)
+                            if (this.datafile.fileType_Code == (int)File_Type.type_VES)
                             {
                                 exported_dat_filename += ".sdg";
                                 format = 2;
@@ -391,7 +391,7 @@ namespace ARESII_Data_Transfer
                             string str_date_aux2 = ((Form1)this.Owner).Save_ASCII_File_from_memory_bitmap(directory_name_aux2, this.datafile, false, true);
                             string exported_dat_filename2 = str_date_aux2.Substring(0, str_date_aux2.LastIndexOf('.'));
                             int format2;
-                            if (this.datafile.fileType_Code == 2)
+                            if (this.datafile.fileType_Code == (int)File_Type.type_VES)
                             {
                                 exported_dat_filename2 += ".sdg";
                                 format2 = 2;
@@ -413,12 +413,12 @@ namespace ARESII_Data_Transfer
                             // This sets the page before the measuring page for the survey type: 11
                             // for code 2, 13 for code 8, and 12 for others. It is lowered by one
                             // so that the forward walk's first step lands on it.
-                            if (this.datafile.fileType_Code == 2)
+                            if (this.datafile.fileType_Code == (int)File_Type.type_VES)
                             {
                                 this.page_displayed = 11;
                                 this.measurements_after_calibration = 255;                                
                             }
-                            else if (this.datafile.fileType_Code == 8)
+                            else if (this.datafile.fileType_Code == (int)File_Type.type_GPS)
                             {
                                 this.page_displayed = 13;
                                 this.measurement_to_be_stopped = false;
@@ -489,7 +489,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 2)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed += 1;
                         }
@@ -497,7 +497,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 3)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed += 1;
                         }
@@ -508,7 +508,7 @@ namespace ARESII_Data_Transfer
                         // Pages 4–6 test fileType_Code_limited, while pages 2 and 3 test
                         // fileType_Code. For code 8, this means the electrode pages appear only
                         // when the limited code differs from 8.
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed += 1;
                         }
@@ -516,7 +516,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 5)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed += 1;
                         }
@@ -524,7 +524,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 6)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed += 1;
                         }
@@ -564,8 +564,8 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 12)
                     {
-                        if ((this.datafile.fileType_Code == 2) ||
-                            (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) ||
+                            (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed += 1;
                         }
@@ -996,7 +996,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 12)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed -= 1;
                         }
@@ -1036,7 +1036,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 6)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed -= 1;
                         }
@@ -1044,7 +1044,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 5)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed -= 1;
                         }
@@ -1052,7 +1052,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 4)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code_limited == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code_limited == (int)Form1.File_Type.type_GPS_MULTI_set))
                         {
                             this.page_displayed -= 1;
                         }
@@ -1060,7 +1060,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 3)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed -= 1;
                         }
@@ -1068,7 +1068,7 @@ namespace ARESII_Data_Transfer
 
                     if (this.page_displayed == 2)
                     {
-                        if ((this.datafile.fileType_Code == 2) || (this.datafile.fileType_Code == 8))
+                        if ((this.datafile.fileType_Code == (int)File_Type.type_VES) || (this.datafile.fileType_Code == (int)File_Type.type_GPS))
                         {
                             this.page_displayed -= 1;
                         }
