@@ -30,11 +30,11 @@ namespace ARESII_Data_Transfer
             if (io_port.connected == 0)
             {
                 open_again = true;
-                this.Open_port_for_communication(false, "radio");
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
             }
             // Only a port whose name contains "radio", in any case, is accepted. An open link to
             // the instrument itself is refused, not closed.
-            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains("radio") != true)
+            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains(DevicePort.PORT_RADIO) != true)
             {
                 System.Windows.Forms.MessageBox.Show("Disconnect ARES and set proper connection port!");
                 this.Change_Button_Enable(true);
@@ -162,9 +162,9 @@ namespace ARESII_Data_Transfer
             if (io_port.connected == 0)
             {
                 open_again = true;
-                this.Open_port_for_communication(false, "radio");
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
             }
-            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains("radio") != true)
+            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains(DevicePort.PORT_RADIO) != true)
             {
                 System.Windows.Forms.MessageBox.Show("Disconnect ARES and set proper connection port!");
                 this.Change_Button_Enable(true);
@@ -379,7 +379,7 @@ namespace ARESII_Data_Transfer
             {
                 // Unlike the handlers above, this name test is case-sensitive, and it also accepts
                 // any port whose name contains "com".
-                if (io_port.opened_port_name == "radio" || io_port.opened_port_name.Contains("com"))
+                if (io_port.opened_port_name == DevicePort.PORT_RADIO || io_port.opened_port_name.Contains("com"))
                 {
                     got_chars = io_port.Receive(local_buffer, 1); //try to receive something
                     if (got_chars != 0)
@@ -455,9 +455,9 @@ namespace ARESII_Data_Transfer
             if (io_port.connected == 0) //if no port open and try to open
             {
                 open_again = true;
-                this.Open_port_for_communication(false, "radio");
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
             }
-            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains("radio") != true)
+            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains(DevicePort.PORT_RADIO) != true)
             {
                 System.Windows.Forms.MessageBox.Show("Disconnect ARES and set proper connection port!");
                 this.Change_Button_Enable(true);
@@ -862,9 +862,9 @@ namespace ARESII_Data_Transfer
             if (io_port.connected == 0) //if no port open and try to open
             {
                 open_again = true;
-                this.Open_port_for_communication(false, "radio");
+                this.Open_port_for_communication(false, DevicePort.PORT_RADIO);
             }
-            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains("radio") != true)
+            if (io_port.connected != 0 && io_port.opened_port_name.ToLower().Contains(DevicePort.PORT_RADIO) != true)
             {
                 System.Windows.Forms.MessageBox.Show("Disconnect ARES and set proper connection port!");
                 this.Change_Button_Enable(true);
